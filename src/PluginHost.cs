@@ -1,0 +1,154 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+
+/// <summary>
+/// Клас за управление на плъгини.
+/// </summary>
+sealed class PluginHost
+{
+    private mndokimp.IPluginBase PluginFile; //Обект от плъгин
+    private AppConfig frmMain;               //Обект с настройките на програмата
+    private string strSelectFile;            //Избран плъгин
+
+    public AppConfig Session() { return frmMain; }
+    public void Session(AppConfig value) { frmMain = value; }
+    public string PluginName() { return strSelectFile; }
+    public void PluginName(string value) { strSelectFile = value; }
+
+    /// <summary>
+    /// Метод за сглобяване на пътя до плъгина.
+    /// </summary>
+    /// <returns></returns>
+    public string PluginPath()
+    {
+        string strReturn;
+
+        // Plugins are looked up in the plugin subfolder of ec(). PluginName() must include the
+        // file name and extension.
+        strReturn = string.Format(@"{0}\plugin\{1}", this.Session().ec(), this.PluginName());
+
+        return strReturn;
+    }
+
+    /// <summary>
+    /// Метод за изпълнение на настройките на плъгин.
+    /// </summary>
+    /// <param name="Output"></param>
+    /// <returns></returns>
+    public bool ShowPluginSettings(ref string Output)
+    {
+        bool blnReturn = false;
+
+        // Every call loads the plugin again and hands it freshly built settings.
+        if (!this.LoadPlugin())
+            return blnReturn;
+
+        // The plugin's own result from ShowSettings is not checked. True here only means the
+        // plugin loaded.
+        this.PluginFile.ShowSettings(ref Output);
+
+        blnReturn = true;
+
+        return blnReturn;
+    }
+
+    /// <summary>
+    /// Метод за прочитане на данни от плъгин.
+    /// </summary>
+    /// <param name="Output"></param>
+    /// <param name="Input"></param>
+    /// <returns></returns>
+    public bool ExecutePlugin(ref string Output, string Input)
+    {
+        bool blnReturn = false;
+
+        if (!this.LoadPlugin())
+            return blnReturn;
+
+        // On failure the plugin's ErrorMessage is reported through the session, and the caller
+        // only sees false.
+        if (!this.PluginFile.DoWork(ref Output, Input))
+        {
+            this.Session().anz(string.Format("Плъгин грешка: {0}", this.PluginFile.ErrorMessage));
+            return blnReturn;
+        }
+
+        blnReturn = true;
+
+        return blnReturn;
+    }
+
+    /// <summary>
+    /// Метод за зареждане на плъгин.
+    /// </summary>
+    /// <returns></returns>
+    private bool LoadPlugin()
+    {
+        bool blnReturn = false;
+
+        // Cleared first so that a failed load leaves no previously loaded plugin instance in use.
+        this.PluginFile = null;
+
+        if (!File.Exists(this.PluginPath()))
+        {
+            this.Session().anz(string.Format("Липсва плъгин файл: {0}", this.PluginPath()));
+            return blnReturn;
+        }
+
+        try
+        {
+            System.Reflection.Assembly PluginASM;
+            PluginASM = System.Reflection.Assembly.LoadFile(this.PluginPath());
+            // The assembly must contain a public type Plugin.Main that implements IPluginBase. A
+            // wrong type fails the cast, and a missing type yields null, which fails on the next
+            // line; both are caught below.
+            PluginFile = (mndokimp.IPluginBase)PluginASM.CreateInstance("Plugin.Main");
+            // Settings are assigned before the instance is returned, so the plugin always has them
+            // before ShowSettings or DoWork.
+            PluginFile.ProgramSettings = this.ReadSettings();
+        }
+        catch(Exception ex)
+        {
+            this.Session().anz(string.Format("Системна грешка при работа с плъгин файла: {0}{1}{1}{2}", this.PluginPath(), Environment.NewLine, ex.Message));
+            return blnReturn;
+        }
+
+        blnReturn = true;
+
+        return blnReturn;
+    }
+
+    /// <summary>
+    /// Метод за четене на настройки за плъгин.
+    /// </summary>
+    /// <returns></returns>
+    private string ReadSettings()
+    {
+        string strReturn = String.Empty;
+
+        // All keys go into the MndOkimpPluginBase section. The plugin receives them as the single
+        // string returned below.
+        ConfigBuilder objProgSettings = new ConfigBuilder(String.Empty, false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_EXEPath", this.Session().eh(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_Directory", this.Session().ed(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_UserDataDirectory", this.Session().anm().no(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_GeneratedFiles", this.Session().anm().nw(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVPath", this.Session().anm().nr(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginName", this.Session().anm().nv(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginFile", this.Session().anm().nu(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginReport", this.Session().anm().nz(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVThreadID", this.Session().anm().nq(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVTimeOut", this.Session().anm().nt(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVUrl", this.Session().anm().np(), false);
+        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVHost", this.Session().anm().nx(), false);
+        objProgSettings.apj();
+
+        // The text is read before oy() is called, and the builder is not used afterwards.
+        strReturn = objProgSettings.ox();
+        objProgSettings.oy();
+        objProgSettings = null;
+
+        return strReturn;
+    }
+}
