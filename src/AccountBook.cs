@@ -16,6 +16,13 @@ internal sealed class AccountBook
 
 	private List<ReportCriteria> periods;
 
+	public AccountBook(string folderPath, string filterValue)
+	{
+		FolderPath(folderPath);
+		FilterValue(filterValue);
+		Periods(new List<ReportCriteria>());
+	}
+
 	public string FolderPath()
 	{
 		return folderPath;

@@ -73,9 +73,9 @@ sealed class BatchRunner
 
             System.Diagnostics.ProcessStartInfo objExecuteBatchSettings =
               new System.Diagnostics.ProcessStartInfo();
-            // The importer is expected under the Data folder of the anm().nt() directory. Start
+            // The importer is expected under the Data folder of the anm().nr() directory. Start
             // throws if it is missing, and that is reported by the catch below.
-            objExecuteBatchSettings.FileName = this.Session().anm().nt() + @"\Data\ARISDV.exe";
+            objExecuteBatchSettings.FileName = this.Session().anm().nr() + @"\Data\ARISDV.exe";
             // The batch file is passed both as -work and as -extractpath. The two quoted paths may
             // contain spaces; SourceFile() is inserted unquoted.
             objExecuteBatchSettings.Arguments = string.Format(@"-url {0} {1} -work ""{2}"" -parur {3}://{4}/rep{5} -extractpath ""{6}""",

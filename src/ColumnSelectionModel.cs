@@ -23,6 +23,15 @@ internal sealed class ColumnSelectionModel
 
 	private string errorMessage;
 
+	public ColumnSelectionModel(AppConfig source, ExportMode format, string filePath, string displayName, AnchorPoint options)
+	{
+		Source(source);
+		Format(format);
+		FilePath(filePath);
+		DisplayName(displayName);
+		Options(options);
+	}
+
 	public AppConfig Source()
 	{
 		return source;

@@ -9,6 +9,12 @@ internal sealed partial class FileImporter
 
     private DataTable files = null;
     private String folder = null;
+
+    public FileImporter(AppConfig config)
+    {
+        SetConfig(config);
+        InitializeFiles();
+    }
     #region Accessors
     public AppConfig Config()
     {
@@ -56,7 +62,7 @@ internal sealed partial class FileImporter
 
         using (ImportDialog dialog = new ImportDialog())
         {
-            dialog.SetImporter(this);
+            dialog.Objeto(this);
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {

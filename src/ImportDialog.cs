@@ -22,6 +22,11 @@ internal sealed class ImportDialog : Form
     public FileImporter Objeto() { return objeto_; }
     public void Objeto(FileImporter value) { objeto_ = value; }
 
+    public ImportDialog()
+    {
+        InitializeComponent();
+    }
+
 
     private void ImportDialog_Load(object sender, EventArgs e)
     {
@@ -35,7 +40,7 @@ internal sealed class ImportDialog : Form
     {
         lcgDataGrid.InterlockingSignal = "kdbengid";
 
-        lcgDataGrid.AddColumn("kdbengid", "Implementador", true, 410);
+        lcgDataGrid.AddColumn(StringTable.Get(-438492019), "Implementador", true, 410);
 
 
         // Column 0 is the only column added above.
@@ -88,9 +93,9 @@ internal sealed class ImportDialog : Form
 
     private void Accion_tsbAceptarForm()
     {
-        // Reads the "kdbengid" column of the current row, the same name bound on the grid, so the
-        // source rows must carry it. Runs only when a row exists.
-        Objeto().SetFolder(((DataRowView)bsDgwData.Current).Row["kdbengid"].ToString());
+        // Hands back the full path of the current row's file, while the grid shows its name. Runs
+        // only when a row exists.
+        Objeto().SetFolder(((DataRowView)bsDgwData.Current).Row[StringTable.Get(-438480715)].ToString());
         this.DialogResult = DialogResult.OK;
     }
 
@@ -238,7 +243,7 @@ internal sealed class ImportDialog : Form
         lcgDataGrid.InterlockingSignal = null;
         lcgDataGrid.Location = new System.Drawing.Point(0, 25);
         lcgDataGrid.Name = "kdbengeoa";
-        lcgDataGrid.PrimaryGUIDKeyName = "kdbengam7";
+        lcgDataGrid.PrimaryGUIDKeyName = StringTable.Get(-438491974);
         lcgDataGrid.SelectionGridColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(96)))));
         lcgDataGrid.Size = new System.Drawing.Size(651, 381);
         lcgDataGrid.TabIndex = 4;

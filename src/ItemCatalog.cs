@@ -12,6 +12,12 @@ internal sealed class ItemCatalog
     private AppConfig config;
     private DataTable items = null;
     private Guid selectedId = new Guid();
+
+    public ItemCatalog(AppConfig config)
+    {
+        SetConfig(config);
+        InitializeItems();
+    }
     #region Accessors
     public AppConfig Config()
     {

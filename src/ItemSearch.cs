@@ -14,6 +14,13 @@ using macchinaio;
        private DataRow pIDRecor;
        private ItemKind pTipo;
 
+       public ItemSearch(AppConfig context, ItemKind kind)
+       {
+       this.Context = context;
+       this.Kind = kind;
+       LimparDT();
+       }
+
        // Variáveis de acesso
        public AppConfig Context
        { set { this.pVarIO = value; } get { return this.pVarIO; } }

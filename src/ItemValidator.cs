@@ -27,7 +27,7 @@ using macchinaio;
         {
         bool bolProcesso = false;
         // An item that is not Wrapped has no usable code yet, so the user picks one first.
-        if (this.Item.Wrapped == false && SelecionarItem() == false)
+        if (this.Item.Wrapped() == false && SelecionarItem() == false)
             {
             return bolProcesso;
             }
@@ -36,7 +36,7 @@ using macchinaio;
         // goes through the content check.
         if (ExisteCodigo() == false)
             {
-            this.Context.anz(string.Format(k.Aviso0017, this.Item.Footer));
+            this.Context.anz(string.Format(k.Aviso0017, this.Item.Footer()));
             if (SelecionarItem() == false)
                 {
                 return bolProcesso;
@@ -45,7 +45,7 @@ using macchinaio;
 
         if (PossuiConteudo() == false)
             {
-            this.Context.anz(string.Format(k.AvisoConteudoVazio, this.Item.Footer, ItemSearch.KindLabel(this.Item.Priority)));
+            this.Context.anz(string.Format(k.AvisoConteudoVazio, this.Item.Footer(), ItemSearch.KindLabel(this.Item.Priority())));
             return bolProcesso;
             }
 
@@ -61,10 +61,10 @@ using macchinaio;
         private bool SelecionarItem()
         {
         bool bolProcesso = false;
-        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority);
+        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority());
         if (varPesquisa.ShowDetailPicker())
             {
-            this.Item.Footer = varPesquisa.Row[k.wtexto].ToString();
+            this.Item.Footer(varPesquisa.Row[k.wtexto].ToString());
             bolProcesso = true;
             }
         else
@@ -80,13 +80,13 @@ using macchinaio;
         private bool ExisteCodigo()
         {
         bool bolProcesso = false;
-        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority);
+        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority());
         if (varPesquisa.LoadRows() == false)
             {
             return bolProcesso;
             }
 
-        if (varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer)).Length > 0)
+        if (varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer())).Length > 0)
             {
             bolProcesso = true;
             }
@@ -96,13 +96,13 @@ using macchinaio;
         private bool PossuiConteudo()
         {
         bool bolProcesso = false;
-        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority);
+        ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority());
         if (varPesquisa.LoadRows() == false)
             {
             return bolProcesso;
             }
 
-        DataRow[] varLinhas = varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer));
+        DataRow[] varLinhas = varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer()));
         // Only the first matching row counts. An empty content field fails the same way as a
         // missing code.
         if (varLinhas.Length > 0 && string.IsNullOrEmpty(varLinhas[0][k.wconteudo].ToString()) == false)
@@ -116,7 +116,7 @@ using macchinaio;
         {
         bool bolProcesso = false;
         // The level is only loaded for Verbose items. Other items pass without opening the file.
-        if (this.Item.Verbose == false)
+        if (this.Item.Verbose() == false)
             {
             bolProcesso = true;
             return bolProcesso;
@@ -128,16 +128,16 @@ using macchinaio;
             return bolProcesso;
             }
 
-        DataRow[] varLinhas = varImportador.GetTable().Select(string.Format(k.FiltroPrefixo, this.Item.Prefix));
+        DataRow[] varLinhas = varImportador.GetTable().Select(string.Format(k.FiltroPrefixo, this.Item.Prefix()));
         if (varLinhas.Length == 0)
             {
-            this.Context.anz(string.Format(k.AvisoPrefixoInexistente, this.Item.Prefix));
+            this.Context.anz(string.Format(k.AvisoPrefixoInexistente, this.Item.Prefix()));
             return bolProcesso;
             }
 
         // The first row with this prefix supplies the level. The cast needs the column to hold an
         // int.
-        this.Item.Depth = (int)varLinhas[0][k.wnivel];
+        this.Item.Depth((int)varLinhas[0][k.wnivel]);
         bolProcesso = true;
         return bolProcesso;
         }

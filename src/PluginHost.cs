@@ -11,6 +11,12 @@ sealed class PluginHost
     private AppConfig frmMain;               //Обект с настройките на програмата
     private string strSelectFile;            //Избран плъгин
 
+    public PluginHost(AppConfig session, string pluginName)
+    {
+        this.Session(session);
+        this.PluginName(pluginName);
+    }
+
     public AppConfig Session() { return frmMain; }
     public void Session(AppConfig value) { frmMain = value; }
     public string PluginName() { return strSelectFile; }

@@ -17,6 +17,12 @@ using macchinaio;
         private DataTable pDadosGrid;
         private DataRow pIDRecor;
 
+        public RecordLookup(AppConfig context)
+        {
+        this.Context = context;
+        LimparDT();
+        }
+
         // Variáveis de acesso
         public AppConfig Context
         { set { this.pVarIO = value; } get { return this.pVarIO; } }

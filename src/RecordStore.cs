@@ -84,6 +84,16 @@ internal sealed class RecordStore
     private bool reversed;
     private string note;
 
+    public RecordStore(AppConfig log)
+    {
+        Log(log);
+        InitRecords();
+        RecordId(Guid.NewGuid());
+        Enabled(true);
+        Depth(1);
+        Limit(100);
+    }
+
     public AppConfig Log()
     {
         return this.log;
@@ -1051,7 +1061,7 @@ internal sealed class RecordStore
         Cached(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490828), false));
         Template(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490821), string.Empty));
         Ready(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490863), false));
-        Loaded(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490081), false));
+        Loaded(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490650), false));
         Expired(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490640), false));
         Author(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490688), string.Empty));
         Queued(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490661), false));

@@ -18,6 +18,13 @@ internal sealed class RowEditor
     private RecordStore _section;
     private decimal _faAmount;
 
+    public RowEditor(AppConfig reporter, DataRow row, RecordStore product)
+    {
+        this.SetReporter(reporter);
+        this.SetRow(row);
+        this.SetProduct(product);
+    }
+
     public AppConfig GetReporter()
     {
         return this._choises;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using macchinaio;
 
 internal sealed partial class SettingsDialog : System.Windows.Forms.Form
 {
@@ -70,29 +71,29 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
     {
         bool functionReturnValue = false;
 
-        this.txt_handle_control_name.Text = GetSettings().Host;
-        this.txt_handleControlBeschreibung.Text = GetSettings().Address;
-        this.cmb_importart.SelectedIndex = (int)GetSettings().Kind;
-        this.cmb_blatt.SelectedIndex = (int)GetSettings().Priority;
-        this.txt_pfad_import.Text = GetSettings().Comment;
-        this.chk_php_script.Checked = GetSettings().Enabled;
-        this.cmb_fileType.SelectedIndex = (int)GetSettings().Format;
+        this.txt_handle_control_name.Text = GetSettings().Host();
+        this.txt_handleControlBeschreibung.Text = GetSettings().Address();
+        this.cmb_importart.SelectedIndex = (int)GetSettings().Kind();
+        this.cmb_blatt.SelectedIndex = (int)GetSettings().Priority();
+        this.txt_pfad_import.Text = GetSettings().Comment();
+        this.chk_php_script.Checked = GetSettings().Enabled();
+        this.cmb_fileType.SelectedIndex = (int)GetSettings().Format();
         // The Tag keeps the numeric key, and the text box shows only the name looked up for it.
         // Saving reads the key back from the Tag, so the Tag has to hold an int even when nothing
         // was chosen.
-        this.txt_ueDokumententyp.Tag = GetSettings().Timeout;
+        this.txt_ueDokumententyp.Tag = GetSettings().Timeout();
 
         // A key of zero means nothing is assigned, so the lookup is skipped and the text stays
         // empty. If the key is not found in the table, the text also stays empty while the Tag
         // still keeps the key.
-        if (GetSettings().Timeout != 0)
+        if (GetSettings().Timeout() != 0)
         {
-            RecordLookup lookup = new RecordLookup(GetSettings().Log);
+            RecordLookup lookup = new RecordLookup(GetSettings().Log());
             if (lookup.LoadRows())
             {
                 DataTable table = lookup.Table;
                 string filter = StringTable.Get(-438501158);
-                DataRow[] rows = table.Select(string.Format(filter, GetSettings().Timeout.ToString()));
+                DataRow[] rows = table.Select(string.Format(filter, GetSettings().Timeout().ToString()));
                 if (rows.Length > 0)
                 {
                     this.txt_ueDokumententyp.SetText(rows[0][StringTable.Get(-438501196)].ToString());
@@ -100,66 +101,66 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
             }
         }
 
-        this.cmb_Alignment.SelectedIndex = (int)GetSettings().Alignment;
-        this.chk_DokumentStatus.Checked = GetSettings().Verbose;
-        this.txt_DokumentStatusTyp.SetText(GetSettings().Prefix);
-        this.txt_DokumentStatusTyp.Tag = GetSettings().Depth;
-        this.chk_filter_2_contains.Checked = GetSettings().Compressed;
-        this.txt_PBoxUeberschrift.SetText(GetSettings().Summary);
-        this.chk_filter_2_startswith.Checked = GetSettings().Hidden;
-        this.txt_Banner.SetText(GetSettings().Banner);
-        this.chk_filter_2_exact.Checked = GetSettings().Locked;
-        this.txt_Owner.SetText(GetSettings().Owner);
-        this.chk_filter_1_contains.Checked = GetSettings().Archived;
-        this.txt_Region.SetText(GetSettings().Region);
-        this.chk_filter_1_startswith.Checked = GetSettings().Shared;
-        this.txt_Tag.SetText(GetSettings().Tag);
-        this.chk_filter_1_exact.Checked = GetSettings().Visible;
-        this.txt_Group.SetText(GetSettings().Group);
-        this.cmb_Scope.SelectedIndex = (int)GetSettings().Scope;
-        this.chk_Pinned.Checked = GetSettings().Pinned;
-        this.txt_Folder.SetText(GetSettings().Folder);
-        this.chk_Dirty.Checked = GetSettings().Dirty;
-        this.nud_Weight.SetValue(GetSettings().Weight);
-        this.chk_beachte_kopierstatus.Checked = GetSettings().Flagged;
-        this.txt_Url.SetText(GetSettings().Url);
-        this.chk_PBox.Checked = GetSettings().Cached;
-        this.txt_Template.SetText(GetSettings().Template);
-        this.chk_Ready.Checked = GetSettings().Ready;
-        this.chk_Loaded.Checked = GetSettings().Loaded;
-        this.chk_Expired.Checked = GetSettings().Expired;
-        this.txt_Author.SetText(GetSettings().Author);
-        this.chk_Queued.Checked = GetSettings().Queued;
-        this.txt_Title.SetText(GetSettings().Title);
-        this.chk_Strict.Checked = GetSettings().Strict;
-        this.txt_Header.SetText(GetSettings().Header);
-        this.chk_Wrapped.Checked = GetSettings().Wrapped;
-        this.txt_Footer.SetText(GetSettings().Footer);
-        this.chk_Indexed.Checked = GetSettings().Indexed;
-        this.nud_Limit.SetValue(GetSettings().Limit);
-        this.cmb_Anchor.SelectedIndex = (int)GetSettings().Anchor;
-        this.chk_Ascending.Checked = GetSettings().Ascending;
-        this.txt_Suffix.Text = GetSettings().Suffix;
-        this.chk_Hashed.Checked = GetSettings().Hashed;
-        this.txt_Keyword.SetText(GetSettings().Keyword);
-        this.cmb_Access.SelectedIndex = (int)GetSettings().Access;
-        this.chk_Signed.Checked = GetSettings().Signed;
-        this.txt_Locale.SetText(GetSettings().Locale);
-        this.chk_Compact.Checked = GetSettings().Compact;
-        this.nud_Margin.SetValue(GetSettings().Margin);
-        this.chk_Bordered.Checked = GetSettings().Bordered;
-        this.txt_pluginId.SetText(GetSettings().Color);
+        this.cmb_Alignment.SelectedIndex = (int)GetSettings().Alignment();
+        this.chk_DokumentStatus.Checked = GetSettings().Verbose();
+        this.txt_DokumentStatusTyp.SetText(GetSettings().Prefix());
+        this.txt_DokumentStatusTyp.Tag = GetSettings().Depth();
+        this.chk_filter_2_contains.Checked = GetSettings().Compressed();
+        this.txt_PBoxUeberschrift.SetText(GetSettings().Summary());
+        this.chk_filter_2_startswith.Checked = GetSettings().Hidden();
+        this.txt_Banner.SetText(GetSettings().Banner());
+        this.chk_filter_2_exact.Checked = GetSettings().Locked();
+        this.txt_Owner.SetText(GetSettings().Owner());
+        this.chk_filter_1_contains.Checked = GetSettings().Archived();
+        this.txt_Region.SetText(GetSettings().Region());
+        this.chk_filter_1_startswith.Checked = GetSettings().Shared();
+        this.txt_Tag.SetText(GetSettings().Tag());
+        this.chk_filter_1_exact.Checked = GetSettings().Visible();
+        this.txt_Group.SetText(GetSettings().Group());
+        this.cmb_Scope.SelectedIndex = (int)GetSettings().Scope();
+        this.chk_Pinned.Checked = GetSettings().Pinned();
+        this.txt_Folder.SetText(GetSettings().Folder());
+        this.chk_Dirty.Checked = GetSettings().Dirty();
+        this.nud_Weight.SetValue(GetSettings().Weight());
+        this.chk_beachte_kopierstatus.Checked = GetSettings().Flagged();
+        this.txt_Url.SetText(GetSettings().Url());
+        this.chk_PBox.Checked = GetSettings().Cached();
+        this.txt_Template.SetText(GetSettings().Template());
+        this.chk_Ready.Checked = GetSettings().Ready();
+        this.chk_Loaded.Checked = GetSettings().Loaded();
+        this.chk_Expired.Checked = GetSettings().Expired();
+        this.txt_Author.SetText(GetSettings().Author());
+        this.chk_Queued.Checked = GetSettings().Queued();
+        this.txt_Title.SetText(GetSettings().Title());
+        this.chk_Strict.Checked = GetSettings().Strict();
+        this.txt_Header.SetText(GetSettings().Header());
+        this.chk_Wrapped.Checked = GetSettings().Wrapped();
+        this.txt_Footer.SetText(GetSettings().Footer());
+        this.chk_Indexed.Checked = GetSettings().Indexed();
+        this.nud_Limit.SetValue(GetSettings().Limit());
+        this.cmb_Anchor.SelectedIndex = (int)GetSettings().Anchor();
+        this.chk_Ascending.Checked = GetSettings().Ascending();
+        this.txt_Suffix.Text = GetSettings().Suffix();
+        this.chk_Hashed.Checked = GetSettings().Hashed();
+        this.txt_Keyword.SetText(GetSettings().Keyword());
+        this.cmb_Access.SelectedIndex = (int)GetSettings().Access();
+        this.chk_Signed.Checked = GetSettings().Signed();
+        this.txt_Locale.SetText(GetSettings().Locale());
+        this.chk_Compact.Checked = GetSettings().Compact();
+        this.nud_Margin.SetValue(GetSettings().Margin());
+        this.chk_Bordered.Checked = GetSettings().Bordered();
+        this.txt_pluginId.SetText(GetSettings().Color());
         // This value has no control of its own. It is held in a field so the plugin settings
         // dialog can change it by reference and so saving can write it back unchanged when the
         // plugin is never opened.
-        this.this_hilfe = GetSettings().Font;
-        this.chk_Italic.Checked = GetSettings().Italic;
-        this.txt_Size.SetText(GetSettings().Size);
-        this.chk_Bold.Checked = GetSettings().Bold;
-        this.txt_Caption.SetText(GetSettings().Caption);
-        this.cmb_Sort.SelectedIndex = (int)GetSettings().Sort;
-        this.chk_Reversed.Checked = GetSettings().Reversed;
-        this.txt_Note.SetText(GetSettings().Note);
+        this.this_hilfe = GetSettings().Font();
+        this.chk_Italic.Checked = GetSettings().Italic();
+        this.txt_Size.SetText(GetSettings().Size());
+        this.chk_Bold.Checked = GetSettings().Bold();
+        this.txt_Caption.SetText(GetSettings().Caption());
+        this.cmb_Sort.SelectedIndex = (int)GetSettings().Sort();
+        this.chk_Reversed.Checked = GetSettings().Reversed();
+        this.txt_Note.SetText(GetSettings().Note());
 
         // A single refresh after loading sets visibility and enabled state from the final values,
         // because the per-control handlers were suppressed during the load.
@@ -179,24 +180,24 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
 
         if (string.IsNullOrEmpty(this.txt_handle_control_name.Text))
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438501192));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438501192));
             return functionReturnValue;
         }
         // The Tag is unboxed as an int here, so it must always hold an int; InitPlugInParameter
         // and the lookup button both set it that way.
         if (this.chk_Loaded.Checked && (int)this.txt_ueDokumententyp.Tag == 0)
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438501218));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438501218));
             return functionReturnValue;
         }
         if (this.chk_DokumentStatus.Checked && string.IsNullOrEmpty(this.txt_DokumentStatusTyp.GetText()))
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438501003));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438501003));
             return functionReturnValue;
         }
         if (this.chk_Wrapped.Checked && string.IsNullOrEmpty(this.txt_Footer.GetText()))
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438501082));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438501082));
             return functionReturnValue;
         }
         // When the mapping is on, the chosen file type requires the matching filter checkbox to be
@@ -209,35 +210,35 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
                 case ColumnKind.Tag:
                     if (!this.chk_filter_1_startswith.Checked)
                     {
-                        GetSettings().Log.ShowWarning(string.Format(meldung, StringTable.Get(-438500777)));
+                        GetSettings().Log().ShowWarning(string.Format(meldung, StringTable.Get(-438500777)));
                         return functionReturnValue;
                     }
                     break;
                 case ColumnKind.Header:
                     if (!this.chk_Strict.Checked)
                     {
-                        GetSettings().Log.ShowWarning(string.Format(meldung, StringTable.Get(-438500824)));
+                        GetSettings().Log().ShowWarning(string.Format(meldung, StringTable.Get(-438500824)));
                         return functionReturnValue;
                     }
                     break;
                 case ColumnKind.Owner:
                     if (!this.chk_filter_2_exact.Checked)
                     {
-                        GetSettings().Log.ShowWarning(string.Format(meldung, StringTable.Get(-438500841)));
+                        GetSettings().Log().ShowWarning(string.Format(meldung, StringTable.Get(-438500841)));
                         return functionReturnValue;
                     }
                     break;
                 case ColumnKind.Region:
                     if (!this.chk_filter_1_contains.Checked)
                     {
-                        GetSettings().Log.ShowWarning(string.Format(meldung, StringTable.Get(-438500635)));
+                        GetSettings().Log().ShowWarning(string.Format(meldung, StringTable.Get(-438500635)));
                         return functionReturnValue;
                     }
                     break;
                 case ColumnKind.Banner:
                     if (!this.chk_filter_2_startswith.Checked)
                     {
-                        GetSettings().Log.ShowWarning(string.Format(meldung, StringTable.Get(-438500625)));
+                        GetSettings().Log().ShowWarning(string.Format(meldung, StringTable.Get(-438500625)));
                         return functionReturnValue;
                     }
                     break;
@@ -247,7 +248,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         // first entry.
         if (this.chk_Ready.Checked && ProductRules.BindingHelper.RequiresMapping((ItemKind)this.cmb_blatt.SelectedIndex) && this.cmb_Alignment.SelectedIndex == 0)
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438500611));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438500611));
             return functionReturnValue;
         }
         // Only visible column fields are checked, and visibility follows the checkboxes set in
@@ -323,12 +324,12 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         }
         if (this.chk_filter_1_exact.Checked && !this.chk_Pinned.Checked)
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438500187));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438500187));
             return functionReturnValue;
         }
         if (this.chk_Ascending.Checked && string.IsNullOrEmpty(this.txt_Suffix.Text))
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438499991));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438499991));
             return functionReturnValue;
         }
         // For the second alignment choice, one filter checkbox must be ticked and the fifth file
@@ -337,96 +338,96 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         {
             if (!this.chk_filter_2_contains.Checked)
             {
-                GetSettings().Log.ShowWarning(StringTable.Get(-438499882));
+                GetSettings().Log().ShowWarning(StringTable.Get(-438499882));
                 return functionReturnValue;
             }
             if (this.cmb_fileType.SelectedIndex == 4)
             {
-                GetSettings().Log.ShowWarning(StringTable.Get(-438499627));
+                GetSettings().Log().ShowWarning(StringTable.Get(-438499627));
                 return functionReturnValue;
             }
         }
         if (this.chk_Bordered.Checked && string.IsNullOrEmpty(this.txt_pluginId.GetText()))
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438499393));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438499393));
             return functionReturnValue;
         }
         if (this.chk_Bold.Checked && !this.chk_beachte_kopierstatus.Checked)
         {
-            GetSettings().Log.ShowWarning(StringTable.Get(-438499288));
+            GetSettings().Log().ShowWarning(StringTable.Get(-438499288));
             return functionReturnValue;
         }
 
-        GetSettings().Host = this.txt_handle_control_name.Text;
-        GetSettings().Address = this.txt_handleControlBeschreibung.Text;
-        GetSettings().Kind = (ExportMode)this.cmb_importart.SelectedIndex;
-        GetSettings().Priority = (ItemKind)this.cmb_blatt.SelectedIndex;
-        GetSettings().Comment = this.txt_pfad_import.Text;
-        GetSettings().Enabled = this.chk_php_script.Checked;
-        GetSettings().Format = (ColumnKind)this.cmb_fileType.SelectedIndex;
+        GetSettings().Host(this.txt_handle_control_name.Text);
+        GetSettings().Address(this.txt_handleControlBeschreibung.Text);
+        GetSettings().Kind((ExportMode)this.cmb_importart.SelectedIndex);
+        GetSettings().Priority((ItemKind)this.cmb_blatt.SelectedIndex);
+        GetSettings().Comment(this.txt_pfad_import.Text);
+        GetSettings().Enabled(this.chk_php_script.Checked);
+        GetSettings().Format((ColumnKind)this.cmb_fileType.SelectedIndex);
         // The unboxing cast here fails if the Tag holds anything other than an int.
-        GetSettings().Timeout = (int)this.txt_ueDokumententyp.Tag;
-        GetSettings().Alignment = (TargetKind)this.cmb_Alignment.SelectedIndex;
-        GetSettings().Verbose = this.chk_DokumentStatus.Checked;
-        GetSettings().Prefix = this.txt_DokumentStatusTyp.GetText();
+        GetSettings().Timeout((int)this.txt_ueDokumententyp.Tag);
+        GetSettings().Alignment((TargetKind)this.cmb_Alignment.SelectedIndex);
+        GetSettings().Verbose(this.chk_DokumentStatus.Checked);
+        GetSettings().Prefix(this.txt_DokumentStatusTyp.GetText());
         // This Tag is never set in InitializeComponent and is only set from GetSettings().Depth or
         // the picker, so it must hold an int before saving.
-        GetSettings().Depth = (int)this.txt_DokumentStatusTyp.Tag;
-        GetSettings().Compressed = this.chk_filter_2_contains.Checked;
-        GetSettings().Summary = this.txt_PBoxUeberschrift.GetText();
-        GetSettings().Hidden = this.chk_filter_2_startswith.Checked;
-        GetSettings().Banner = this.txt_Banner.GetText();
-        GetSettings().Locked = this.chk_filter_2_exact.Checked;
-        GetSettings().Owner = this.txt_Owner.GetText();
-        GetSettings().Archived = this.chk_filter_1_contains.Checked;
-        GetSettings().Region = this.txt_Region.GetText();
-        GetSettings().Shared = this.chk_filter_1_startswith.Checked;
-        GetSettings().Tag = this.txt_Tag.GetText();
-        GetSettings().Visible = this.chk_filter_1_exact.Checked;
-        GetSettings().Group = this.txt_Group.GetText();
-        GetSettings().Scope = (AccessScope)this.cmb_Scope.SelectedIndex;
-        GetSettings().Pinned = this.chk_Pinned.Checked;
-        GetSettings().Folder = this.txt_Folder.GetText();
-        GetSettings().Dirty = this.chk_Dirty.Checked;
-        GetSettings().Weight = this.nud_Weight.GetValue();
-        GetSettings().Flagged = this.chk_beachte_kopierstatus.Checked;
-        GetSettings().Url = this.txt_Url.GetText();
-        GetSettings().Cached = this.chk_PBox.Checked;
-        GetSettings().Template = this.txt_Template.GetText();
-        GetSettings().Ready = this.chk_Ready.Checked;
-        GetSettings().Loaded = this.chk_Loaded.Checked;
-        GetSettings().Expired = this.chk_Expired.Checked;
-        GetSettings().Author = this.txt_Author.GetText();
-        GetSettings().Queued = this.chk_Queued.Checked;
-        GetSettings().Title = this.txt_Title.GetText();
-        GetSettings().Strict = this.chk_Strict.Checked;
-        GetSettings().Header = this.txt_Header.GetText();
-        GetSettings().Wrapped = this.chk_Wrapped.Checked;
-        GetSettings().Footer = this.txt_Footer.GetText();
-        GetSettings().Indexed = this.chk_Indexed.Checked;
+        GetSettings().Depth((int)this.txt_DokumentStatusTyp.Tag);
+        GetSettings().Compressed(this.chk_filter_2_contains.Checked);
+        GetSettings().Summary(this.txt_PBoxUeberschrift.GetText());
+        GetSettings().Hidden(this.chk_filter_2_startswith.Checked);
+        GetSettings().Banner(this.txt_Banner.GetText());
+        GetSettings().Locked(this.chk_filter_2_exact.Checked);
+        GetSettings().Owner(this.txt_Owner.GetText());
+        GetSettings().Archived(this.chk_filter_1_contains.Checked);
+        GetSettings().Region(this.txt_Region.GetText());
+        GetSettings().Shared(this.chk_filter_1_startswith.Checked);
+        GetSettings().Tag(this.txt_Tag.GetText());
+        GetSettings().Visible(this.chk_filter_1_exact.Checked);
+        GetSettings().Group(this.txt_Group.GetText());
+        GetSettings().Scope((AccessScope)this.cmb_Scope.SelectedIndex);
+        GetSettings().Pinned(this.chk_Pinned.Checked);
+        GetSettings().Folder(this.txt_Folder.GetText());
+        GetSettings().Dirty(this.chk_Dirty.Checked);
+        GetSettings().Weight(this.nud_Weight.GetValue());
+        GetSettings().Flagged(this.chk_beachte_kopierstatus.Checked);
+        GetSettings().Url(this.txt_Url.GetText());
+        GetSettings().Cached(this.chk_PBox.Checked);
+        GetSettings().Template(this.txt_Template.GetText());
+        GetSettings().Ready(this.chk_Ready.Checked);
+        GetSettings().Loaded(this.chk_Loaded.Checked);
+        GetSettings().Expired(this.chk_Expired.Checked);
+        GetSettings().Author(this.txt_Author.GetText());
+        GetSettings().Queued(this.chk_Queued.Checked);
+        GetSettings().Title(this.txt_Title.GetText());
+        GetSettings().Strict(this.chk_Strict.Checked);
+        GetSettings().Header(this.txt_Header.GetText());
+        GetSettings().Wrapped(this.chk_Wrapped.Checked);
+        GetSettings().Footer(this.txt_Footer.GetText());
+        GetSettings().Indexed(this.chk_Indexed.Checked);
         // The decimal from the number box is truncated to an int. For example, 3.7 would become 3,
         // although zero decimal places keep the value whole.
-        GetSettings().Limit = (int)this.nud_Limit.GetValue();
-        GetSettings().Anchor = (AnchorPoint)this.cmb_Anchor.SelectedIndex;
-        GetSettings().Ascending = this.chk_Ascending.Checked;
-        GetSettings().Suffix = this.txt_Suffix.Text;
-        GetSettings().Hashed = this.chk_Hashed.Checked;
-        GetSettings().Keyword = this.txt_Keyword.GetText();
-        GetSettings().Access = (AccessScope)this.cmb_Access.SelectedIndex;
-        GetSettings().Signed = this.chk_Signed.Checked;
-        GetSettings().Locale = this.txt_Locale.GetText();
-        GetSettings().Compact = this.chk_Compact.Checked;
-        GetSettings().Margin = this.nud_Margin.GetValue();
-        GetSettings().Bordered = this.chk_Bordered.Checked;
-        GetSettings().Color = this.txt_pluginId.GetText();
-        GetSettings().Font = this.this_hilfe;
-        GetSettings().Italic = this.chk_Italic.Checked;
-        GetSettings().Size = this.txt_Size.GetText();
-        GetSettings().Bold = this.chk_Bold.Checked;
-        GetSettings().Caption = this.txt_Caption.GetText();
-        GetSettings().Sort = (SortOrder)this.cmb_Sort.SelectedIndex;
-        GetSettings().Reversed = this.chk_Reversed.Checked;
-        GetSettings().Note = this.txt_Note.GetText();
+        GetSettings().Limit((int)this.nud_Limit.GetValue());
+        GetSettings().Anchor((AnchorPoint)this.cmb_Anchor.SelectedIndex);
+        GetSettings().Ascending(this.chk_Ascending.Checked);
+        GetSettings().Suffix(this.txt_Suffix.Text);
+        GetSettings().Hashed(this.chk_Hashed.Checked);
+        GetSettings().Keyword(this.txt_Keyword.GetText());
+        GetSettings().Access((AccessScope)this.cmb_Access.SelectedIndex);
+        GetSettings().Signed(this.chk_Signed.Checked);
+        GetSettings().Locale(this.txt_Locale.GetText());
+        GetSettings().Compact(this.chk_Compact.Checked);
+        GetSettings().Margin(this.nud_Margin.GetValue());
+        GetSettings().Bordered(this.chk_Bordered.Checked);
+        GetSettings().Color(this.txt_pluginId.GetText());
+        GetSettings().Font(this.this_hilfe);
+        GetSettings().Italic(this.chk_Italic.Checked);
+        GetSettings().Size(this.txt_Size.GetText());
+        GetSettings().Bold(this.chk_Bold.Checked);
+        GetSettings().Caption(this.txt_Caption.GetText());
+        GetSettings().Sort((SortOrder)this.cmb_Sort.SelectedIndex);
+        GetSettings().Reversed(this.chk_Reversed.Checked);
+        GetSettings().Note(this.txt_Note.GetText());
 
         functionReturnValue = true;
         return functionReturnValue;
@@ -545,7 +546,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
 
         if (string.IsNullOrEmpty(wert))
         {
-            GetSettings().Log.ShowWarning(string.Format(StringTable.Get(-438499145), bezeichnung));
+            GetSettings().Log().ShowWarning(string.Format(StringTable.Get(-438499145), bezeichnung));
             return functionReturnValue;
         }
         if (this.cmb_Anchor.SelectedIndex == 1)
@@ -553,12 +554,12 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
             int nummer;
             if (!int.TryParse(wert, out nummer))
             {
-                GetSettings().Log.ShowWarning(string.Format(StringTable.Get(-438498972), bezeichnung));
+                GetSettings().Log().ShowWarning(string.Format(StringTable.Get(-438498972), bezeichnung));
                 return functionReturnValue;
             }
             if (nummer < 1)
             {
-                GetSettings().Log.ShowWarning(string.Format(StringTable.Get(-438498857), bezeichnung));
+                GetSettings().Log().ShowWarning(string.Format(StringTable.Get(-438498857), bezeichnung));
                 return functionReturnValue;
             }
         }
@@ -753,7 +754,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         }
         catch (Exception ex)
         {
-            GetSettings().Log.ShowWarning(string.Format(StringTable.Get(-438498588), this.txt_pfad_import.Text, Environment.NewLine + Environment.NewLine + ex.Message));
+            GetSettings().Log().ShowWarning(string.Format(StringTable.Get(-438498588), this.txt_pfad_import.Text, Environment.NewLine + Environment.NewLine + ex.Message));
         }
     }
 
@@ -768,19 +769,19 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
 
         if (this.cmb_importart.SelectedIndex == 3)
         {
-            GetSettings().Log.ShowInfo(StringTable.Get(-438498663));
+            GetSettings().Log().ShowInfo(StringTable.Get(-438498663));
             return spalte;
         }
         if (this.cmb_importart.SelectedIndex != 2)
         {
             if (string.IsNullOrEmpty(this.txt_pfad_import.Text))
             {
-                GetSettings().Log.ShowInfo(StringTable.Get(-438498308));
+                GetSettings().Log().ShowInfo(StringTable.Get(-438498308));
                 return spalte;
             }
             if (!File.Exists(this.txt_pfad_import.Text))
             {
-                GetSettings().Log.ShowWarning(string.Format(StringTable.Get(-438498395), this.txt_pfad_import.Text));
+                GetSettings().Log().ShowWarning(string.Format(StringTable.Get(-438498395), this.txt_pfad_import.Text));
                 return spalte;
             }
         }
@@ -788,10 +789,10 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         // The wait cursor is reset only on a normal return. If Run throws, the cursor stays in the
         // wait state.
         this.Cursor = Cursors.WaitCursor;
-        ColumnSelectionModel auswahl = new ColumnSelectionModel(GetSettings().Log, (ExportMode)this.cmb_importart.SelectedIndex, this.txt_pfad_import.Text, bezeichnung, (AnchorPoint)this.cmb_Anchor.SelectedIndex);
+        ColumnSelectionModel auswahl = new ColumnSelectionModel(GetSettings().Log(), (ExportMode)this.cmb_importart.SelectedIndex, this.txt_pfad_import.Text, bezeichnung, (AnchorPoint)this.cmb_Anchor.SelectedIndex);
         if (auswahl.Run())
         {
-            spalte = auswahl.Tag;
+            spalte = auswahl.Tag();
         }
         this.Cursor = Cursors.Default;
         return spalte;
@@ -898,7 +899,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
     private void txt_ueDokumententyp_ButtonClick(object sender, EventArgs e)
     {
         this.Cursor = Cursors.WaitCursor;
-        RecordLookup lookup = new RecordLookup(GetSettings().Log);
+        RecordLookup lookup = new RecordLookup(GetSettings().Log());
         if (lookup.ShowPicker())
         {
             this.txt_ueDokumententyp.SetText(lookup.Row[StringTable.Get(-438501196)].ToString());
@@ -912,7 +913,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
     private void txt_DokumentStatusTyp_ButtonClick(object sender, EventArgs e)
     {
         this.Cursor = Cursors.WaitCursor;
-        DbfImporter importer = new DbfImporter(GetSettings().Log);
+        DbfImporter importer = new DbfImporter(GetSettings().Log());
         if (importer.ShowPicker())
         {
             this.txt_DokumentStatusTyp.SetText(importer.GetRow()[StringTable.Get(-438498196)].ToString());
@@ -924,10 +925,10 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
     private void txt_Footer_ButtonClick(object sender, EventArgs e)
     {
         this.Cursor = Cursors.WaitCursor;
-        ItemSearch suche = new ItemSearch(GetSettings().Log, (ItemKind)this.cmb_blatt.SelectedIndex);
+        ItemSearch suche = new ItemSearch(GetSettings().Log(), (ItemKind)this.cmb_blatt.SelectedIndex);
         if (suche.ShowDetailPicker())
         {
-            this.txt_Footer.SetText(suche.Row[StringTable.Get(-438500625)].ToString());
+            this.txt_Footer.SetText(suche.Row[k.wtexto].ToString());
         }
         this.Cursor = Cursors.Default;
     }
@@ -942,13 +943,13 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         if (!GetSettings().ListFiles(out plugins))
         {
             this.Cursor = Cursors.Default;
-            GetSettings().Log.ShowWarning(GetSettings().Name);
+            GetSettings().Log().ShowWarning(GetSettings().Name());
             return;
         }
         if (plugins.Count < 1)
         {
             this.Cursor = Cursors.Default;
-            GetSettings().Log.ShowInfo(StringTable.Get(-438498269));
+            GetSettings().Log().ShowInfo(StringTable.Get(-438498269));
             return;
         }
 
@@ -969,11 +970,11 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
     {
         if (string.IsNullOrEmpty(this.txt_pluginId.GetText()))
         {
-            GetSettings().Log.ShowInfo(StringTable.Get(-438498112));
+            GetSettings().Log().ShowInfo(StringTable.Get(-438498112));
             return;
         }
         this.Cursor = Cursors.WaitCursor;
-        PluginHost host = new PluginHost(GetSettings().Log, this.txt_pluginId.GetText());
+        PluginHost host = new PluginHost(GetSettings().Log(), this.txt_pluginId.GetText());
         // The plugin may replace this_hilfe by reference. The new value reaches the settings only
         // when OK passes validation.
         host.ShowPluginSettings(ref this_hilfe);

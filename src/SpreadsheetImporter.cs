@@ -215,7 +215,7 @@ internal sealed class SpreadsheetImporter
 				}
 				// Single quotes are doubled so that a code containing an apostrophe does not break
 				// the Select filter expression.
-				DataRow[] array = lookup.Table().Select(string.Format(StringTable.Get(-438479889), row[StringTable.Get(-438490640)].ToString().Replace("'", "''")));
+				DataRow[] array = lookup.Table.Select(string.Format(StringTable.Get(-438479889), row[StringTable.Get(-438490640)].ToString().Replace("'", "''")));
 				if (array.Length == 1)
 				{
 					row.BeginEdit();

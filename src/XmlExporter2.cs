@@ -152,7 +152,7 @@ sealed class XmlExporter2
         if (this.Schema().Hidden())
         {
             objXMLNewElement = this.objXMLDoc.CreateElement("ConstrCharterICor");
-            objXMLNewElement.InnerText = drwSource["ConstrCharterINull"].ToString();
+            objXMLNewElement.InnerText = drwSource["ConstrCharterICor"].ToString();
             XMLElement_1.AppendChild(objXMLNewElement);
         }
         if (this.Schema().Locked())

@@ -50,6 +50,11 @@ internal sealed class CatalogForm : Form
     private ItemCatalog catalog = null;
     #endregion
 
+    public CatalogForm()
+    {
+        InitializeComponent();
+    }
+
     #region Accessors
     public ItemCatalog Catalog()
     {

@@ -25,6 +25,11 @@ internal sealed class RecordPickerForm : Form
     private LCGrid grid;
     private DbfImporter source;
 
+    public RecordPickerForm()
+    {
+        InitializeComponent();
+    }
+
     public DbfImporter GetSource()
     {
         return source;
@@ -204,6 +209,12 @@ internal sealed class DbfImporter
     private AppConfig config;
     private DataTable table;
     private DataRow row;
+
+    public DbfImporter(AppConfig config)
+    {
+        SetRecord(config);
+        CreateTable();
+    }
 
     public AppConfig GetRecord()
     {
