@@ -217,7 +217,10 @@ internal sealed class MainForm : Form
                 return;
             AccountBook book = new AccountBook(dialog.SelectedPath, filterText.Text);
             if (!book.Load())
+            {
+                config.ShowWarning("The account periods of this folder could not be loaded.");
                 return;
+            }
             config.ShowInfo(DescribePeriod(book.FindPeriod(periodDate.Value)));
         }
     }
