@@ -171,7 +171,7 @@ internal sealed class MainForm : Form
 
     /// <summary>
     /// Runs the importer on the files in turn, then previews each result; an error found in a
-    /// result is reported and ends the previews.
+    /// result is reported, previewed as failed (the preview's warning header) and ends the previews.
     /// </summary>
     public bool RunAndPreview(List<string> files)
     {
@@ -198,6 +198,11 @@ internal sealed class MainForm : Form
             if (request.ShowPreview())
             {
                 config.anz("The importer reported an error: " + file);
+                using (PreviewForm form = new PreviewForm())
+                {
+                    form.Request(request);
+                    form.ShowDialog();
+                }
                 return result;
             }
         }
