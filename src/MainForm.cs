@@ -170,8 +170,9 @@ internal sealed class MainForm : Form
     }
 
     /// <summary>
-    /// Runs the importer on the files in turn, then previews each result; an error found in a
-    /// result is reported, previewed as failed (the preview's warning header) and ends the previews.
+    /// Runs the importer on the files in turn, then previews the result of the last one run
+    /// (BatchRunner.Caption()); a result that reports an error is reported and previewed as failed
+    /// (the preview's warning header).
     /// </summary>
     public bool RunAndPreview(List<string> files)
     {
@@ -188,23 +189,20 @@ internal sealed class MainForm : Form
         if (!ran)
             return result;
 
-        foreach (string file in runner.OutputFiles())
+        PreviewRequest request = new PreviewRequest();
+        request.Session(config);
+        request.FilePath(runner.Caption());
+        request.IsValid(false);
+        request.IsDraft(draftCheck.Checked);
+        if (request.ShowPreview())
         {
-            PreviewRequest request = new PreviewRequest();
-            request.Session(config);
-            request.FilePath(file);
-            request.IsValid(false);
-            request.IsDraft(draftCheck.Checked);
-            if (request.ShowPreview())
+            config.anz("The importer reported an error: " + runner.Caption());
+            using (PreviewForm form = new PreviewForm())
             {
-                config.anz("The importer reported an error: " + file);
-                using (PreviewForm form = new PreviewForm())
-                {
-                    form.Request(request);
-                    form.ShowDialog();
-                }
-                return result;
+                form.Request(request);
+                form.ShowDialog();
             }
+            return result;
         }
         result = true;
         return result;

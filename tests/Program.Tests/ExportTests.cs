@@ -117,7 +117,7 @@ public class ExportTests
             Assert.True(form.RunAndPreview(files));
 
             Assert.Equal(new[] { "Изпълнение (1 от 2)", "Изпълнение (2 от 2)", "Program" }, titles);
-            Assert.Equal(files, previews.Shown.Select(r => r.FilePath()));
+            Assert.Equal(files[1], Assert.Single(previews.Shown).FilePath());
             Assert.All(files, f => Assert.Equal("ok", Load(f).SelectSingleNode("result").InnerText));
             Assert.Empty(config.Messages);
         }
@@ -214,7 +214,7 @@ public class ExportTests
     }
 
     [Fact]
-    public void MainWindowShowsAnErrorResultAndStops()
+    public void MainWindowPreviewsTheLastResultAsFailedWhenItReportsAnError()
     {
         TestConfig config = new TestConfig();
         InstallImporter(config);
@@ -224,10 +224,11 @@ public class ExportTests
             List<string> files = ExportActs(config, form.Profile(), 1).SavedFiles();
             string broken = config.ed() + "broken";
             File.WriteAllText(broken, "<BuildingAct><CollectBatch>");
-            files.Insert(0, broken);
+            files.Add(broken);
 
             Assert.False(form.RunAndPreview(files));
 
+            Assert.Equal("ok", Load(files[0]).SelectSingleNode("result").InnerText);
             Assert.StartsWith("Work file is not well-formed XML", Load(broken).SelectSingleNode("result").InnerText);
             Assert.Equal("The importer reported an error: " + broken, Assert.Single(config.Messages));
             Assert.False(Assert.Single(previews.Shown).IsValid());
