@@ -29,6 +29,22 @@ internal sealed class MainForm : Form
         this.profile = new RecordStore(config);
         InitializeComponent();
         ShowProfile();
+        Application.ThreadException += OnThreadException;
+    }
+
+    /// <summary>
+    /// An error a command does not handle is reported, and the program goes on, as it does where
+    /// the framework shows its own error dialog.
+    /// </summary>
+    private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+    {
+        config.anz(e.Exception.Message);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        Application.ThreadException -= OnThreadException;
+        base.Dispose(disposing);
     }
 
     public AppConfig Config()
