@@ -241,7 +241,7 @@ internal class AppConfig
 
     public bool IsSigned()
     {
-        return Setting("Request", "Signer", string.Empty).Length > 0;
+        return Signer().Length > 0;
     }
 
     public string Signer()
