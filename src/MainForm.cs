@@ -188,7 +188,7 @@ internal sealed class MainForm : Form
     /// <summary>
     /// Runs the importer on the files in turn, then previews the result of the last one run
     /// (BatchRunner.Caption()); a result that reports an error is reported and previewed as failed
-    /// (the preview's warning header).
+    /// (the preview's warning header), any other as run (its success header).
     /// </summary>
     public bool RunAndPreview(List<string> files)
     {
@@ -208,8 +208,8 @@ internal sealed class MainForm : Form
         PreviewRequest request = new PreviewRequest();
         request.Session(config);
         request.FilePath(runner.Caption());
-        request.IsValid(false);
         request.IsDraft(draftCheck.Checked);
+        request.IsValid(!request.CheckResult());
         if (request.ShowPreview())
         {
             config.anz("The importer reported an error: " + runner.Caption());

@@ -55,7 +55,7 @@ sealed class PreviewRequest
     /// Метод за проверка на резултата от изпълнението.
     /// </summary>
     /// <returns></returns>
-    private bool CheckResult()
+    public bool CheckResult()
     {
         bool blnReturn = false;
 

@@ -118,6 +118,7 @@ public class ExportTests
 
             Assert.Equal(new[] { "Изпълнение (1 от 2)", "Изпълнение (2 от 2)", "Program" }, titles);
             Assert.Equal(files[1], Assert.Single(previews.Shown).FilePath());
+            Assert.True(previews.Shown[0].IsValid());
             Assert.All(files, f => Assert.Equal("ok", Load(f).SelectSingleNode("result").InnerText));
             Assert.Empty(config.Messages);
         }
