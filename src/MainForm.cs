@@ -210,7 +210,7 @@ internal sealed class MainForm : Form
         request.FilePath(runner.Caption());
         request.IsDraft(draftCheck.Checked);
         request.IsValid(!request.CheckResult());
-        if (request.ShowPreview())
+        if (!request.IsValid())
         {
             config.anz("The importer reported an error: " + runner.Caption());
             using (PreviewForm form = new PreviewForm())
@@ -220,6 +220,7 @@ internal sealed class MainForm : Form
             }
             return result;
         }
+        request.ShowPreview();
         result = true;
         return result;
     }
