@@ -259,9 +259,9 @@ sealed class XmlExporter2
         catch (Exception ex)
         {
             this.Session().anz(string.Format("Системна грешка при създаване на XML файл: {0}{1}{1}{2}", strCurrentFile, Environment.NewLine, ex.Message));
+            return false;
         }
 
-        // The name is listed even if Save failed, and the method still returns true.
         this.SavedFiles().Add(strCurrentFile);
         this.Session().ano().Add(strCurrentFile);
 

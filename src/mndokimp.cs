@@ -675,8 +675,9 @@ internal sealed partial class XmlExporter
 
     /// <summary>
     /// The file name is the folder from ed() followed by a new Guid, so each export writes a new
-    /// file and never overwrites an old one. The path is recorded in both lists, and the document
-    /// is dropped; a later export must call CreateDocument first.
+    /// file and never overwrites an old one. A failed save is reported and returns false; a saved
+    /// path is recorded in both lists, and the document is dropped; a later export must call
+    /// CreateDocument first.
     /// </summary>
     private bool SaveDocument()
     {
@@ -691,6 +692,7 @@ internal sealed partial class XmlExporter
         catch(Exception ex)
         {
             this.GetRecord().anz(string.Format(StringTable.amk(-438461131), path, ex.Message));
+            return value;
         }
 
         this.GetSavedFiles().Add(path);
