@@ -214,7 +214,8 @@ sealed class ResultsForm : Form
         // Settings are written back only after every check has passed, so a rejected dialog leaves
         // them unchanged.
         this.Context().ShowCount(this.lblAllChanged.Visible);
-        this.Context().Settings().Ratio(this.numRatio.GetValue());
+        if (Context().Settings().Verbose())
+            this.Context().Settings().Ratio(this.numRatio.GetValue());
         result = true;
         return result;
     }

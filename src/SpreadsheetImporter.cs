@@ -264,6 +264,7 @@ internal sealed class SpreadsheetImporter
 					if (Options().Alignment() == TargetKind.CreateIfNotExists)
 					{
 						row[StringTable.Get(-438480360)] = 2;
+						itemsTable.Seek(row[StringTable.Get(-438480073)]);
 						row[StringTable.Get(-438479552)] = itemsTable.get_ValueAsGUIDStr(StringTable.Get(-438479524));
 						row[StringTable.Get(-438479583)] = StringTable.Get(-438479556) + Guid.NewGuid().ToString().ToUpper() + StringTable.Get(-438479612);
 						AddToTarget(row);
@@ -373,7 +374,7 @@ internal sealed class SpreadsheetImporter
 							// Raw materials and finishing items are exempt from this check. For
 							// other types, a link value below the row's value is reported, and the
 							// row's value is then set to the link value. For example, with a link
-							// value of 6 and a row value of 4, the row keeps 6 and is marked with
+							// value of 4 and a row value of 6, the row gets 4 and is marked with
 							// status 1.
 							if ((FieldType)row[StringTable.Get(-438478901)] != FieldType.RawMaterials && (FieldType)row[StringTable.Get(-438478901)] != FieldType.Finishing && (decimal)row[StringTable.Get(-438478943)] < (decimal)row[StringTable.Get(-438490807)])
 							{
@@ -564,7 +565,7 @@ internal sealed class SpreadsheetImporter
 		int rowIndex = (Options().Enabled() ? 2 : 1);
 		int rowCount = ((ExcelFile)xlsFile).RowCount;
 		string decimalFormat = (Options().Ascending() ? Options().Suffix() : string.Empty);
-		do
+		while (rowIndex <= rowCount)
 		{
 			ImportMode status = ImportMode.ReadyToImport;
 			string messages = string.Empty;
@@ -833,7 +834,6 @@ internal sealed class SpreadsheetImporter
 			SourceTable().Rows.Add(dataRow);
 			rowIndex++;
 		}
-		while (rowIndex <= rowCount);
 		xlsFile = null;
 		result = true;
 		return result;

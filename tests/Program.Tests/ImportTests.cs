@@ -277,6 +277,7 @@ public class ImportTests
         for (int i = 0; i < 501; i++)
             context.Table().Rows.Add(context.Table().NewRow());
         config.Answer = DialogResult.Cancel;
+        context.Settings().Ratio(2.5m);
         Dialogs.WhenShown<ResultsForm>(form =>
         {
             Click(form, "alx");
@@ -288,6 +289,7 @@ public class ImportTests
         Assert.True(stayed);
         Assert.True(context.Settings().Indexed());
         Assert.Equal(500, context.Settings().Limit());
+        Assert.Equal(2.5m, context.Settings().Ratio());
     }
 
     [Fact]
@@ -334,6 +336,12 @@ public class ImportTests
         Assert.Equal(7m, importer.SourceTable().Rows[0][S(-438490930)]);
         Assert.Single(config.TempFiles());
         Assert.True(File.Exists(config.TempFiles()[0]));
+
+        // A header row alone gives no rows.
+        Clipboard.SetText("CODE\tNAME\tAMOUNT\tQTY\r\n");
+        importer.SourceTable(MainForm.BuildImportTable());
+        Assert.True(importer.Import(string.Empty));
+        Assert.Empty(importer.SourceTable().Rows);
     }
 
     [Fact]
