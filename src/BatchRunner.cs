@@ -95,6 +95,7 @@ sealed class BatchRunner
                     System.Diagnostics.Process.Start(objExecuteBatchSettings);
                 objExecute.WaitForInputIdle();
                 objExecute.WaitForExit();
+                objExecute.Dispose();
             }
             catch (Exception ex)
             {

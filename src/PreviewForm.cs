@@ -111,5 +111,6 @@ sealed partial class PreviewForm : Form
         {
             this.Request().Session().anz(string.Format("Системна грешка при изпълнение на външна програма: {0}{1}{1}{2}", objProcess.StartInfo.FileName, Environment.NewLine, ex.Message));
         }
+        objProcess.Dispose();
     }
 }

@@ -740,6 +740,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
             // Refreshes the layout so the open button becomes enabled now that a path is present.
             AktualisiereOberflaeche();
         }
+        of.Dispose();
     }
 
     private void cmd_oeffnen_Click(object sender, EventArgs e)

@@ -316,6 +316,7 @@ internal sealed class CatalogForm : Form
         {
             ImportFromFile(dialog.FileName);
         }
+        dialog.Dispose();
 
         Cursor = Cursors.Default;
     }
