@@ -310,11 +310,11 @@ internal sealed class AccountBook
 		blaveyho_balance = 0m;
 		ExpressionEvaluator reader = new ExpressionEvaluator(xml_path + StringTable.amk(-438496553));
 		// One day is added to the stored OLE Automation date number before conversion.
-		lending_date = DateTime.FromOADate(reader.__n7164dc8948d2c4d394503528(StringTable.amk(-438496603), StringTable.amk(-438496600), 0) + 1);
-		retention_date = DateTime.FromOADate(reader.__n7164dc8948d2c4d394503528(StringTable.amk(-438496603), StringTable.amk(-438496611), 0) + 1);
-		kaldkhn_balance = reader.__n7164dc8948d2c4d394503528(StringTable.amk(-438496603), StringTable.amk(-438496442), 0m);
-		blaveyho_balance = reader.__n7164dc8948d2c4d394503528(StringTable.amk(-438496603), StringTable.amk(-438496423), 0m);
-		reader.pd();
+		lending_date = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496600), 0) + 1);
+		retention_date = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496611), 0) + 1);
+		kaldkhn_balance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496442), 0m);
+		blaveyho_balance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496423), 0m);
+		reader.Close();
 		result = true;
 		return result;
 	}

@@ -56,7 +56,7 @@ internal class AppConfig
     /// <summary>
     /// Records the start option and whether it is on.
     /// </summary>
-    public void ec(string option, bool flag)
+    public void SetStartOption(string option, bool flag)
     {
         startOption = option;
         startFlag = flag;
@@ -65,7 +65,7 @@ internal class AppConfig
     /// <summary>
     /// The program's data folder, holding the plugin subfolder.
     /// </summary>
-    public string ec()
+    public string DataFolder()
     {
         return Folder("Data", "data").TrimEnd(Path.DirectorySeparatorChar);
     }
@@ -73,25 +73,20 @@ internal class AppConfig
     /// <summary>
     /// The fixed rate the settings file gives for a kind.
     /// </summary>
-    public decimal ec(FolderKind kind)
+    public decimal Rate(FolderKind kind)
     {
         return XmlConvert.ToDecimal(Setting("Rates", kind.ToString(), "0"));
-    }
-
-    public string ed()
-    {
-        return TempFolder();
     }
 
     /// <summary>
     /// The profile file; it is also the catalog file.
     /// </summary>
-    public string ee()
+    public string ProfileFile()
     {
         return Folder("Data", "data") + Setting("Files", "Profiles", "profiles.xml");
     }
 
-    public string eh()
+    public string ExecutablePath()
     {
         return Application.ExecutablePath;
     }
@@ -112,17 +107,12 @@ internal class AppConfig
     /// <summary>
     /// Every file the program generated in this session.
     /// </summary>
-    public List<string> ano()
+    public List<string> GeneratedFiles()
     {
         return generatedFiles;
     }
 
-    public void anz(string message)
-    {
-        ShowMessage(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-    }
-
-    public SessionData anm()
+    public SessionData SessionData()
     {
         return session;
     }
@@ -134,7 +124,7 @@ internal class AppConfig
 
     public string CatalogFile()
     {
-        return ee();
+        return ProfileFile();
     }
 
     public string NombreUsuario()
@@ -283,20 +273,20 @@ internal sealed class SessionData
     }
 
     /// <summary>The user's data folder, ending in a separator.</summary>
-    public string no() { return config.Folder("UserData", "userdata"); }
+    public string UserDataFolder() { return config.Folder("UserData", "userdata"); }
     /// <summary>The shared data folder, ending in a separator.</summary>
-    public string np() { return config.Folder("CommonData", "common"); }
+    public string CommonDataFolder() { return config.Folder("CommonData", "common"); }
     /// <summary>The importer's folder.</summary>
-    public string nr() { return config.Folder("Importer", ".").TrimEnd(System.IO.Path.DirectorySeparatorChar); }
-    public string nt() { return config.Setting("Importer", "TimeOut", "60"); }
-    public string nw() { return config.Setting("Importer", "Protocol", "http"); }
-    public string nx() { return config.Setting("Importer", "Host", "localhost"); }
-    public string nq() { return config.Setting("Importer", "ThreadId", "1"); }
-    public string nv() { return config.Setting("Importer", "LoginName", string.Empty); }
-    public string nu() { return config.Setting("Importer", "LoginFile", string.Empty); }
-    public string nz() { return config.Setting("Importer", "LoginReport", string.Empty); }
+    public string ImporterFolder() { return config.Folder("Importer", ".").TrimEnd(System.IO.Path.DirectorySeparatorChar); }
+    public string TimeOut() { return config.Setting("Importer", "TimeOut", "60"); }
+    public string Protocol() { return config.Setting("Importer", "Protocol", "http"); }
+    public string Host() { return config.Setting("Importer", "Host", "localhost"); }
+    public string ThreadId() { return config.Setting("Importer", "ThreadId", "1"); }
+    public string LoginName() { return config.Setting("Importer", "LoginName", string.Empty); }
+    public string LoginFile() { return config.Setting("Importer", "LoginFile", string.Empty); }
+    public string LoginReport() { return config.Setting("Importer", "LoginReport", string.Empty); }
     /// <summary>The currency unit shown beside amounts.</summary>
-    public string ny() { return config.Setting("Session", "Currency", string.Empty); }
+    public string Currency() { return config.Setting("Session", "Currency", string.Empty); }
 }
 
 /// <summary>

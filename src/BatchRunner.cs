@@ -8,7 +8,7 @@ sealed class BatchRunner
 {
     /// <summary>
     /// Shared settings object. It supplies the importer location and URL parts, the error reporter
-    /// anz(), and the ano() list that receives every processed batch file.
+    /// ShowError(), and the GeneratedFiles() list that receives every processed batch file.
     /// </summary>
     private AppConfig obj_FormMain;                 //Обект с настройките на програмата
     private List<string> lst_XMLFiles;              //Списък за генерираните XML файлове за импорт
@@ -66,25 +66,25 @@ sealed class BatchRunner
 
             string strBatchSourceFile = string.Format(@"{0}", strNext);
             // The file is recorded before the importer starts, so a batch that throws still
-            // appears in the output list and in ano().
+            // appears in the output list and in GeneratedFiles().
             this.OutputFiles().Add(strBatchSourceFile);
             this.Caption(strBatchSourceFile);
-            this.Session().ano().Add(strBatchSourceFile);
+            this.Session().GeneratedFiles().Add(strBatchSourceFile);
 
             System.Diagnostics.ProcessStartInfo objExecuteBatchSettings =
               new System.Diagnostics.ProcessStartInfo();
-            // The importer is expected under the Data folder of the anm().nr() directory. Start
+            // The importer is expected under the Data folder of the ImporterFolder() directory. Start
             // throws if it is missing, and that is reported by the catch below.
-            objExecuteBatchSettings.FileName = this.Session().anm().nr() + @"\Data\ARISDV.exe";
+            objExecuteBatchSettings.FileName = this.Session().SessionData().ImporterFolder() + @"\Data\ARISDV.exe";
             // The batch file is passed both as -work and as -extractpath. The two quoted paths may
             // contain spaces; SourceFile() is inserted unquoted.
             objExecuteBatchSettings.Arguments = string.Format(@"-url {0} {1} -work ""{2}"" -parur {3}://{4}/rep{5} -extractpath ""{6}""",
               this.SourceFile(),
               this.Overwrite() ? "-store" : "-import",
               strBatchSourceFile,
-              this.Session().anm().nw(),
-              this.Session().anm().nx(),
-              this.Session().anm().nq(),
+              this.Session().SessionData().Protocol(),
+              this.Session().SessionData().Host(),
+              this.Session().SessionData().ThreadId(),
               strNext);
 
             // Batches run strictly one after another because each run blocks until the importer
@@ -99,7 +99,7 @@ sealed class BatchRunner
             }
             catch (Exception ex)
             {
-                this.Session().anz(string.Format("Системна грешка при изпълнение на външна програма: {0}{1}{1}{2}", objExecuteBatchSettings.FileName, Environment.NewLine, ex.Message));
+                this.Session().ShowError(string.Format("Системна грешка при изпълнение на външна програма: {0}{1}{1}{2}", objExecuteBatchSettings.FileName, Environment.NewLine, ex.Message));
                 // The first failure stops the loop, so later files are never run, while earlier
                 // ones stay in the output lists.
                 return false;

@@ -19,18 +19,10 @@ namespace ProductRules
         }
 
         /// <summary>
-        /// True for the kinds whose rows must be matched to a known item before they are saved.
-        /// </summary>
-        public static bool oa(ItemKind kind)
-        {
-            return RequiresMapping(kind);
-        }
-
-        /// <summary>
         /// Converts an amount at the rate: ratio is the price of depth units, and the result is
         /// rounded half up to the decimals.
         /// </summary>
-        public static decimal oa(decimal value, decimal ratio, int depth, int decimals)
+        public static decimal ConvertAmount(decimal value, decimal ratio, int depth, int decimals)
         {
             return Math.Round(value * ratio / depth, decimals, MidpointRounding.AwayFromZero);
         }
@@ -38,7 +30,7 @@ namespace ProductRules
         /// <summary>
         /// The file name of a path, with its extension.
         /// </summary>
-        public static string od(string path)
+        public static string FileName(string path)
         {
             return Path.GetFileName(path);
         }

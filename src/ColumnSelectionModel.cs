@@ -119,19 +119,19 @@ internal sealed class ColumnSelectionModel
 
 	/// <summary>
 	/// Text copied from the clipboard is written to a temporary file first so it is read like a
-	/// text file. That path is handed to Source().ano() whether or not the dialog is confirmed.
+	/// text file. That path is handed to Source().GeneratedFiles() whether or not the dialog is confirmed.
 	/// </summary>
 	public bool Run()
 	{
 		bool result = false;
 		if (Format() == ExportMode.FlexCelClipboard && !SaveClipboard())
 		{
-			Source().anz(ErrorMessage());
+			Source().ShowError(ErrorMessage());
 			return result;
 		}
 		if (!LoadPreview())
 		{
-			Source().anz(ErrorMessage());
+			Source().ShowError(ErrorMessage());
 			return result;
 		}
 		using (ColumnPickerForm form = new ColumnPickerForm())
@@ -144,7 +144,7 @@ internal sealed class ColumnSelectionModel
 		}
 		if (Format() == ExportMode.FlexCelClipboard)
 		{
-			Source().ano().Add(FilePath());
+			Source().GeneratedFiles().Add(FilePath());
 		}
 		return result;
 	}
@@ -157,7 +157,7 @@ internal sealed class ColumnSelectionModel
 			ErrorMessage(StringTable.amk(-438493939));
 			return result;
 		}
-		string folder = Source().ed();
+		string folder = Source().TempFolder();
 		Guid guid = Guid.NewGuid();
 		// A new GUID per call keeps separate clipboard imports from writing to the same file.
 		FilePath(folder + guid.ToString());

@@ -5,8 +5,8 @@ using System.Text;
 
 /// <summary>
 /// Reads and builds INI-style text: [section] lines followed by key=value lines. It is made from a
-/// file (fromFile true) or from text; values are written with ox(section, key, value, save) and
-/// read with ox(section, key, default). Line breaks and backslashes in values are escaped, so a
+/// file (fromFile true) or from text; values are written with WriteValue(section, key, value, save)
+/// and read with ReadValue(section, key, default). Line breaks and backslashes in values are escaped, so a
 /// value may hold several lines.
 /// </summary>
 internal sealed class ConfigBuilder
@@ -40,18 +40,13 @@ internal sealed class ConfigBuilder
         return defaultValue;
     }
 
-    public string ox(string section, string key, string defaultValue)
-    {
-        return ReadValue(section, key, defaultValue);
-    }
-
-    public int ox(string section, string key, int defaultValue)
+    public int ReadValue(string section, string key, int defaultValue)
     {
         int result;
         return int.TryParse(ReadValue(section, key, string.Empty), out result) ? result : defaultValue;
     }
 
-    public bool ox(string section, string key, bool defaultValue)
+    public bool ReadValue(string section, string key, bool defaultValue)
     {
         bool result;
         return bool.TryParse(ReadValue(section, key, string.Empty), out result) ? result : defaultValue;
@@ -60,7 +55,7 @@ internal sealed class ConfigBuilder
     /// <summary>
     /// Sets a value; with save set, a builder made from a file writes the file at once.
     /// </summary>
-    public void ox(string section, string key, string value, bool save)
+    public void WriteValue(string section, string key, string value, bool save)
     {
         if (!values.ContainsKey(section))
         {
@@ -70,25 +65,25 @@ internal sealed class ConfigBuilder
         values[section][key] = value ?? string.Empty;
         if (save && path != null)
         {
-            apj();
+            Build();
             File.WriteAllText(path, text);
         }
     }
 
-    public void ox(string section, string key, int value, bool save)
+    public void WriteValue(string section, string key, int value, bool save)
     {
-        ox(section, key, value.ToString(), save);
+        WriteValue(section, key, value.ToString(), save);
     }
 
-    public void ox(string section, string key, bool value, bool save)
+    public void WriteValue(string section, string key, bool value, bool save)
     {
-        ox(section, key, value.ToString(), save);
+        WriteValue(section, key, value.ToString(), save);
     }
 
     /// <summary>
-    /// Finishes the content: builds the text that ox() then returns.
+    /// Finishes the content: builds the text that Text() then returns.
     /// </summary>
-    public void apj()
+    public void Build()
     {
         StringBuilder builder = new StringBuilder();
         foreach (string section in sections)
@@ -102,7 +97,7 @@ internal sealed class ConfigBuilder
         text = builder.ToString();
     }
 
-    public string ox()
+    public string Text()
     {
         return text;
     }
@@ -110,7 +105,7 @@ internal sealed class ConfigBuilder
     /// <summary>
     /// Releases the content.
     /// </summary>
-    public void oy()
+    public void Clear()
     {
         sections.Clear();
         values.Clear();
@@ -119,7 +114,7 @@ internal sealed class ConfigBuilder
 
     public void Close()
     {
-        oy();
+        Clear();
         path = null;
     }
 
@@ -136,7 +131,7 @@ internal sealed class ConfigBuilder
             else if (line.IndexOf('=') > 0 && !line.StartsWith(";"))
             {
                 int index = line.IndexOf('=');
-                ox(section, line.Substring(0, index).Trim(), Unescape(line.Substring(index + 1)), false);
+                WriteValue(section, line.Substring(0, index).Trim(), Unescape(line.Substring(index + 1)), false);
             }
         }
     }

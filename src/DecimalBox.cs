@@ -7,8 +7,7 @@ using System.Windows.Forms;
 /// no focus and with the edit format while it has. Only text the user types changes the value:
 /// it is read when the box is left or GetValue is called, rounded to the decimal places and kept
 /// within the minimum and maximum; text that is no number gives the reset value. Text set by code
-/// (the designer's Text) leaves the value alone. The three sets of member names the forms use are
-/// one implementation: the short ones call the full ones.
+/// (the designer's Text) leaves the value alone.
 /// </summary>
 internal class DecimalBox : TextBox
 {
@@ -95,25 +94,6 @@ internal class DecimalBox : TextBox
         ReadText();
         return this.value;
     }
-
-    // Names used by ResultsForm.
-    public void SetAllowEmpty(bool value) { SetAutoSelect(value); }
-    public void SetDecimals(int value) { SetDecimalPlaces(value); }
-    public void SetFormat(string value) { SetDisplayFormat(value); }
-    public void SetDisplayText(string value) { SetMaxText(value); }
-    public void SetHint(string value) { SetMinText(value); }
-    public void SetDefaultValue(decimal value) { SetResetValue(value); }
-
-    // Names used by RowEditorDialog.
-    public void df(bool value) { SetAutoSelect(value); }
-    public void df(int value) { SetDecimalPlaces(value); }
-    public void df(string value) { SetDisplayFormat(value); }
-    public void dh(string value) { SetEditFormat(value); }
-    public void df(decimal value) { SetValue(value); }
-    public void di(string value) { SetMaxText(value); }
-    public void dj(string value) { SetMinText(value); }
-    public void dg(decimal value) { SetResetValue(value); }
-    public decimal amv() { return GetValue(); }
 
     protected override void OnCreateControl()
     {

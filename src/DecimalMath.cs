@@ -9,7 +9,7 @@ internal static class DecimalMath
     /// The gross price: the tax at the rate (a percentage) is rounded by the first mode, the sum
     /// by the second, each to the given decimals; None leaves a value unrounded.
     /// </summary>
-    public static decimal oi(decimal value, RoundingMode taxMode, decimal rate, RoundingMode totalMode, int decimals)
+    public static decimal GrossPrice(decimal value, RoundingMode taxMode, decimal rate, RoundingMode totalMode, int decimals)
     {
         decimal tax = Round(value * rate / 100m, taxMode, decimals);
         return Round(value + tax, totalMode, decimals);

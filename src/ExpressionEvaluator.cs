@@ -23,13 +23,13 @@ internal sealed class ExpressionEvaluator
         }
     }
 
-    public int __n7164dc8948d2c4d394503528(string section, string key, int defaultValue)
+    public int ReadValue(string section, string key, int defaultValue)
     {
         int result;
         return int.TryParse(Read(section, key), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : defaultValue;
     }
 
-    public decimal __n7164dc8948d2c4d394503528(string section, string key, decimal defaultValue)
+    public decimal ReadValue(string section, string key, decimal defaultValue)
     {
         decimal result;
         return decimal.TryParse(Read(section, key), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : defaultValue;
@@ -38,7 +38,7 @@ internal sealed class ExpressionEvaluator
     /// <summary>
     /// Releases the document.
     /// </summary>
-    public void pd()
+    public void Close()
     {
         document = null;
     }

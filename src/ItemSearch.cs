@@ -76,12 +76,12 @@ using macchinaio;
             switch (this.Kind)
             {
                 case ItemKind.Note:
-                    strNomeArq = this.Context.anm().np() + k.arqTabela0;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela0;
                     strCampoConteudo = k.wconteudoTexto;
                     bolVerificaStatus = true;
                     break;
                 case ItemKind.Remark:
-                    strNomeArq = this.Context.anm().np() + k.arqTabela1;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela1;
                     strCampoConteudo = k.wconteudoTexto;
                     bolVerificaStatus = true;
                     break;
@@ -91,9 +91,9 @@ using macchinaio;
                 case ItemKind.CodeD:
                 case ItemKind.CodeE:
                 case ItemKind.CodeF:
-                    // The code kinds read a file under the no() prefix. The group kinds read a
-                    // file under np(), as Note and Remark do.
-                    strNomeArq = this.Context.anm().no() + k.arqTabela2;
+                    // The code kinds read a file under the UserDataFolder() prefix. The group kinds read a
+                    // file under CommonDataFolder(), as Note and Remark do.
+                    strNomeArq = this.Context.SessionData().UserDataFolder() + k.arqTabela2;
                     strCampoConteudo = k.wconteudoCodigo;
                     strCampoCodigo = k.wcodigo;
                     strCampoTitulo = k.wdescricao;
@@ -104,7 +104,7 @@ using macchinaio;
                 case ItemKind.GroupC:
                 case ItemKind.GroupD:
                 case ItemKind.GroupE:
-                    strNomeArq = this.Context.anm().np() + k.arqTabela3;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela3;
                     strCampoConteudo = k.wconteudoCodigo;
                     strCampoCodigo = k.wcodigo;
                     strCampoTitulo = k.wdescricao;
@@ -115,7 +115,7 @@ using macchinaio;
             BFTableClass varTab = new BFTableClass();
             if (varTab.Open(strNomeArq) != 0)
             {
-                this.Context.anz(string.Format(k.Aviso0012, strNomeArq));
+                this.Context.ShowError(string.Format(k.Aviso0012, strNomeArq));
                 varTab = null;
                 return bolProcesso;
             }

@@ -36,7 +36,7 @@ using macchinaio;
         // goes through the content check.
         if (ExisteCodigo() == false)
             {
-            this.Context.anz(string.Format(k.Aviso0017, this.Item.Footer()));
+            this.Context.ShowError(string.Format(k.Aviso0017, this.Item.Footer()));
             if (SelecionarItem() == false)
                 {
                 return bolProcesso;
@@ -45,7 +45,7 @@ using macchinaio;
 
         if (PossuiConteudo() == false)
             {
-            this.Context.anz(string.Format(k.AvisoConteudoVazio, this.Item.Footer(), ItemSearch.KindLabel(this.Item.Priority())));
+            this.Context.ShowError(string.Format(k.AvisoConteudoVazio, this.Item.Footer(), ItemSearch.KindLabel(this.Item.Priority())));
             return bolProcesso;
             }
 
@@ -69,7 +69,7 @@ using macchinaio;
             }
         else
             {
-            this.Context.anz(k.AvisoSelecaoCancelada);
+            this.Context.ShowError(k.AvisoSelecaoCancelada);
             }
         return bolProcesso;
         }
@@ -131,7 +131,7 @@ using macchinaio;
         DataRow[] varLinhas = varImportador.GetTable().Select(string.Format(k.FiltroPrefixo, this.Item.Prefix()));
         if (varLinhas.Length == 0)
             {
-            this.Context.anz(string.Format(k.AvisoPrefixoInexistente, this.Item.Prefix()));
+            this.Context.ShowError(string.Format(k.AvisoPrefixoInexistente, this.Item.Prefix()));
             return bolProcesso;
             }
 

@@ -38,7 +38,7 @@ internal sealed class MainForm : Form
     /// </summary>
     private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
     {
-        config.anz(e.Exception.Message);
+        config.ShowError(e.Exception.Message);
     }
 
     protected override void Dispose(bool disposing)
@@ -212,7 +212,7 @@ internal sealed class MainForm : Form
         request.IsValid(!request.CheckResult());
         if (!request.IsValid())
         {
-            config.anz("The importer reported an error: " + runner.Caption());
+            config.ShowError("The importer reported an error: " + runner.Caption());
             using (PreviewForm form = new PreviewForm())
             {
                 form.Request(request);

@@ -30,9 +30,9 @@ sealed class PluginHost
     {
         string strReturn;
 
-        // Plugins are looked up in the plugin subfolder of ec(). PluginName() must include the
+        // Plugins are looked up in the plugin subfolder of DataFolder(). PluginName() must include the
         // file name and extension.
-        strReturn = string.Format(@"{0}\plugin\{1}", this.Session().ec(), this.PluginName());
+        strReturn = string.Format(@"{0}\plugin\{1}", this.Session().DataFolder(), this.PluginName());
 
         return strReturn;
     }
@@ -76,7 +76,7 @@ sealed class PluginHost
         // only sees false.
         if (!this.PluginFile.DoWork(ref Output, Input))
         {
-            this.Session().anz(string.Format("Плъгин грешка: {0}", this.PluginFile.ErrorMessage));
+            this.Session().ShowError(string.Format("Плъгин грешка: {0}", this.PluginFile.ErrorMessage));
             return blnReturn;
         }
 
@@ -98,7 +98,7 @@ sealed class PluginHost
 
         if (!File.Exists(this.PluginPath()))
         {
-            this.Session().anz(string.Format("Липсва плъгин файл: {0}", this.PluginPath()));
+            this.Session().ShowError(string.Format("Липсва плъгин файл: {0}", this.PluginPath()));
             return blnReturn;
         }
 
@@ -116,7 +116,7 @@ sealed class PluginHost
         }
         catch(Exception ex)
         {
-            this.Session().anz(string.Format("Системна грешка при работа с плъгин файла: {0}{1}{1}{2}", this.PluginPath(), Environment.NewLine, ex.Message));
+            this.Session().ShowError(string.Format("Системна грешка при работа с плъгин файла: {0}{1}{1}{2}", this.PluginPath(), Environment.NewLine, ex.Message));
             return blnReturn;
         }
 
@@ -136,23 +136,23 @@ sealed class PluginHost
         // All keys go into the MndOkimpPluginBase section. The plugin receives them as the single
         // string returned below.
         ConfigBuilder objProgSettings = new ConfigBuilder(String.Empty, false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_EXEPath", this.Session().eh(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_Directory", this.Session().ed(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_UserDataDirectory", this.Session().anm().no(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_GeneratedFiles", this.Session().anm().nw(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVPath", this.Session().anm().nr(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginName", this.Session().anm().nv(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginFile", this.Session().anm().nu(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVLoginReport", this.Session().anm().nz(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVThreadID", this.Session().anm().nq(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVTimeOut", this.Session().anm().nt(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVUrl", this.Session().anm().np(), false);
-        objProgSettings.ox("MndOkimpPluginBase", "MndOkimp_ARISDVHost", this.Session().anm().nx(), false);
-        objProgSettings.apj();
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_EXEPath", this.Session().ExecutablePath(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_Directory", this.Session().TempFolder(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_UserDataDirectory", this.Session().SessionData().UserDataFolder(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_GeneratedFiles", this.Session().SessionData().Protocol(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVPath", this.Session().SessionData().ImporterFolder(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVLoginName", this.Session().SessionData().LoginName(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVLoginFile", this.Session().SessionData().LoginFile(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVLoginReport", this.Session().SessionData().LoginReport(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVThreadID", this.Session().SessionData().ThreadId(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVTimeOut", this.Session().SessionData().TimeOut(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVUrl", this.Session().SessionData().CommonDataFolder(), false);
+        objProgSettings.WriteValue("MndOkimpPluginBase", "MndOkimp_ARISDVHost", this.Session().SessionData().Host(), false);
+        objProgSettings.Build();
 
-        // The text is read before oy() is called, and the builder is not used afterwards.
-        strReturn = objProgSettings.ox();
-        objProgSettings.oy();
+        // The text is read before Clear() is called, and the builder is not used afterwards.
+        strReturn = objProgSettings.Text();
+        objProgSettings.Clear();
         objProgSettings = null;
 
         return strReturn;

@@ -94,7 +94,7 @@ sealed partial class PreviewForm : Form
         // again before the shell is asked to open it.
         if (!File.Exists(this.Request().FilePath()))
         {
-            this.Request().Session().anz("Не е открит файл за дебъгване. Вероятно има системна грешка.");
+            this.Request().Session().ShowError("Не е открит файл за дебъгване. Вероятно има системна грешка.");
             return;
         }
 
@@ -109,7 +109,7 @@ sealed partial class PreviewForm : Form
         }
         catch (Exception ex)
         {
-            this.Request().Session().anz(string.Format("Системна грешка при изпълнение на външна програма: {0}{1}{1}{2}", objProcess.StartInfo.FileName, Environment.NewLine, ex.Message));
+            this.Request().Session().ShowError(string.Format("Системна грешка при изпълнение на външна програма: {0}{1}{1}{2}", objProcess.StartInfo.FileName, Environment.NewLine, ex.Message));
         }
         objProcess.Dispose();
     }

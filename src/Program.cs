@@ -19,7 +19,7 @@ static class Program
         // One settings object is created here and passed to MainForm, which shares it with the
         // rest of the program.
         AppConfig frmMain = new AppConfig();
-        frmMain.ec("-u", false);
+        frmMain.SetStartOption("-u", false);
 
         Application.Run(new MainForm(frmMain));
     }

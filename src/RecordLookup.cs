@@ -61,7 +61,7 @@ using macchinaio;
         bool bolProcesso = false;
         // The file name is the context prefix followed by the fixed name, for example a prefix "A"
         // gives "ADtkAssc.DBF".
-        string strAlias = this.Context.anm().no();
+        string strAlias = this.Context.SessionData().UserDataFolder();
         string strNomeArq = strAlias + "DtkAssc.DBF";
 
         BFTableClass varTab = new BFTableClass();
@@ -69,7 +69,7 @@ using macchinaio;
         // are added.
         if (varTab.Open(strNomeArq) != 0)
             {
-            this.Context.anz(string.Format(k.Aviso0012, strNomeArq));
+            this.Context.ShowError(string.Format(k.Aviso0012, strNomeArq));
             varTab = null;
             return bolProcesso;
             }

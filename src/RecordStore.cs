@@ -701,13 +701,13 @@ internal sealed class RecordStore
         // Skipping this would give duplicate rows for one id.
         Records().Clear();
         // A missing file leaves the table empty, so the lookup below simply finds nothing.
-        if (File.Exists(Log().ee()))
-            Records().ReadXml(Log().ee());
+        if (File.Exists(Log().ProfileFile()))
+            Records().ReadXml(Log().ProfileFile());
         DataRow[] select = Records().Select(string.Format(StringTable.amk(-438491787), guid));
         if (select.Length < 1)
         {
             if (showErrors)
-                Log().anz(string.Format(StringTable.amk(-438491836), RecordId()));
+                Log().ShowError(string.Format(StringTable.amk(-438491836), RecordId()));
             return r;
         }
         // The setting text is read first. Host and address are then taken from their own columns,
@@ -735,7 +735,7 @@ internal sealed class RecordStore
         catch (Exception ex)
         {
             if (showErrors)
-                Log().anz(string.Format(StringTable.amk(-438491852), path, ex.Message));
+                Log().ShowError(string.Format(StringTable.amk(-438491852), path, ex.Message));
         }
         return r;
     }
@@ -749,15 +749,15 @@ internal sealed class RecordStore
         bool r = false;
         RecordId(guid);
         Records().Clear();
-        Records().ReadXml(Log().ee());
+        Records().ReadXml(Log().ProfileFile());
         DataRow[] select = Records().Select(string.Format(StringTable.amk(-438491787), guid));
         if (select.Length < 1)
         {
-            Log().anz(string.Format(StringTable.amk(-438491836), RecordId()));
+            Log().ShowError(string.Format(StringTable.amk(-438491836), RecordId()));
             return r;
         }
         Records().Rows.Remove(select[0]);
-        Records().WriteXml(Log().ee());
+        Records().WriteXml(Log().ProfileFile());
         // After a successful delete the current id is cleared, so a later SaveRecord does not
         // write to the deleted id.
         RecordId(Guid.Empty);
@@ -772,7 +772,7 @@ internal sealed class RecordStore
     {
         bool r = false;
         Records().Clear();
-        Records().ReadXml(Log().ee());
+        Records().ReadXml(Log().ProfileFile());
         DataRow[] select = Records().Select(string.Format(StringTable.amk(-438491787), RecordId()));
         DataRow dataRow;
         bool flag = false;
@@ -799,7 +799,7 @@ internal sealed class RecordStore
         else
             dataRow.AcceptChanges();
         // The whole table is written back each time, not just this row.
-        Records().WriteXml(Log().ee());
+        Records().WriteXml(Log().ProfileFile());
         r = true;
         return r;
     }
@@ -818,7 +818,7 @@ internal sealed class RecordStore
         catch (Exception ex)
         {
             if (showErrors)
-                Log().anz(string.Format(StringTable.amk(-438491683), path, ex.Message));
+                Log().ShowError(string.Format(StringTable.amk(-438491683), path, ex.Message));
         }
         return r;
     }
@@ -898,11 +898,11 @@ internal sealed class RecordStore
         names = new List<string>();
         // Directory.GetFiles throws if the folder is missing. The exception is not caught here, so
         // the true result below only means the loop finished.
-        string[] files = Directory.GetFiles(Log().ec(), StringTable.amk(-438491385));
+        string[] files = Directory.GetFiles(Log().DataFolder(), StringTable.amk(-438491385));
         string fileName;
         foreach (string s in files)
         {
-            fileName = ProductRules.BindingHelper.od(s);
+            fileName = ProductRules.BindingHelper.FileName(s);
             // This drops the first 2 and the last 4 characters of the name returned by od. For
             // example, a 12-character "P_Report.txt" gives "Report". A name shorter than 6
             // characters makes Substring throw.
@@ -920,80 +920,80 @@ internal sealed class RecordStore
     {
         string s = string.Empty;
         ConfigBuilder mullFile = new ConfigBuilder(string.Empty, false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438492019), Host(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438492010), Address(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491362), (int)Kind(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491147), (int)Priority(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491197), Comment(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491170), Enabled(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491212), (int)Format(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491252), Timeout(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491233), Verbose(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491028), Prefix(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491010), Depth(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500356), Compressed(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491049), Summary(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500625), Hidden(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491102), Banner(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500841), Locked(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491077), Owner(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500635), Archived(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491120), Region(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490899), Shared(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490896), Tag(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490930), Visible(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490925), Group(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490961), (int)Scope(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490948), Pinned(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490995), Folder(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490779), Dirty(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492019), Host(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492010), Address(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491362), (int)Kind(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491147), (int)Priority(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491197), Comment(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491170), Enabled(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491212), (int)Format(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491252), Timeout(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491233), Verbose(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491028), Prefix(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491010), Depth(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500356), Compressed(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491049), Summary(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500625), Hidden(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491102), Banner(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500841), Locked(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491077), Owner(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500635), Archived(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491120), Region(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490899), Shared(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490896), Tag(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490930), Visible(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490925), Group(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490961), (int)Scope(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490948), Pinned(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490995), Folder(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490779), Dirty(), false);
         // XmlConvert writes the decimal in invariant form. This way it reads back the same under
         // any regional decimal separator. Deserialize must parse it with XmlConvert.ToDecimal too.
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490768), XmlConvert.ToString(Weight()), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490807), Flagged(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490785), Url(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490828), Cached(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490821), Template(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490863), Ready(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490650), Loaded(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490640), Expired(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490688), Author(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490661), Queued(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490698), Title(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490732), Strict(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490527), Header(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490555), Footer(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490540), Indexed(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490586), Limit(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490561), (int)Alignment(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490608), Wrapped(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490379), (int)Anchor(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490418), Ascending(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490456), Suffix(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490487), Hashed(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490272), Keyword(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490302), (int)Access(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490335), Signed(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490308), Locale(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490350), Compact(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490768), XmlConvert.ToString(Weight()), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490807), Flagged(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490785), Url(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490828), Cached(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490821), Template(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490863), Ready(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490650), Loaded(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490640), Expired(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490688), Author(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490661), Queued(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490698), Title(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490732), Strict(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490527), Header(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490555), Footer(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490540), Indexed(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490586), Limit(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490561), (int)Alignment(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490608), Wrapped(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490379), (int)Anchor(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490418), Ascending(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490456), Suffix(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490487), Hashed(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490272), Keyword(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490302), (int)Access(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490335), Signed(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490308), Locale(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490350), Compact(), false);
         // Same invariant decimal form as for the weight. Changing either side alone breaks the
         // round trip.
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490121), XmlConvert.ToString(Margin()), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490166), Bordered(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490150), Color(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490187), Font(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438498155), Italic(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490240), Size(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500329), Bold(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490216), Caption(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490000), (int)Sort(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490035), Reversed(), false);
-        mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490024), Note(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490121), XmlConvert.ToString(Margin()), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490166), Bordered(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490150), Color(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490187), Font(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438498155), Italic(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490240), Size(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500329), Bold(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490216), Caption(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490000), (int)Sort(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490035), Reversed(), false);
+        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490024), Note(), false);
         // The content is finished before the text is read out. The builder is released after that.
         // Keep this order.
-        mullFile.apj();
-        s = mullFile.ox();
-        mullFile.oy();
+        mullFile.Build();
+        s = mullFile.Text();
+        mullFile.Clear();
         mullFile = null;
         return s;
     }
@@ -1005,90 +1005,90 @@ internal sealed class RecordStore
     private void Deserialize(string text)
     {
         ConfigBuilder mullFile = new ConfigBuilder(text, false);
-        Host(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438492019), string.Empty));
-        Address(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438492010), string.Empty));
-        Kind((ExportMode)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491362), 0));
-        Priority((ItemKind)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491147), 0));
-        Comment(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491197), string.Empty));
-        Enabled(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491170), true));
-        Format((ColumnKind)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491212), 0));
-        Timeout(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491252), 0));
-        Verbose(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491233), false));
-        Prefix(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491028), string.Empty));
-        Depth(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491010), 1));
-        Compressed(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500356), false));
-        Summary(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491049), string.Empty));
-        Hidden(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500625), false));
-        Banner(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491102), string.Empty));
-        Locked(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500841), false));
-        Owner(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491077), string.Empty));
-        Archived(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500635), false));
-        Region(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438491120), string.Empty));
-        Shared(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490899), false));
-        Tag(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490896), string.Empty));
-        Visible(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490930), false));
-        Group(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490925), string.Empty));
-        Scope((AccessScope)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490961), 0));
-        Pinned(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490948), false));
-        Folder(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490995), string.Empty));
-        Dirty(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490779), false));
+        Host(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492019), string.Empty));
+        Address(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492010), string.Empty));
+        Kind((ExportMode)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491362), 0));
+        Priority((ItemKind)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491147), 0));
+        Comment(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491197), string.Empty));
+        Enabled(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491170), true));
+        Format((ColumnKind)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491212), 0));
+        Timeout(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491252), 0));
+        Verbose(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491233), false));
+        Prefix(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491028), string.Empty));
+        Depth(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491010), 1));
+        Compressed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500356), false));
+        Summary(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491049), string.Empty));
+        Hidden(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500625), false));
+        Banner(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491102), string.Empty));
+        Locked(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500841), false));
+        Owner(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491077), string.Empty));
+        Archived(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500635), false));
+        Region(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491120), string.Empty));
+        Shared(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490899), false));
+        Tag(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490896), string.Empty));
+        Visible(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490930), false));
+        Group(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490925), string.Empty));
+        Scope((AccessScope)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490961), 0));
+        Pinned(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490948), false));
+        Folder(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490995), string.Empty));
+        Dirty(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490779), false));
         // The fallback string is parsed like a stored value, so it must be a valid XML decimal.
         // Otherwise ToDecimal throws even when the key is absent.
-        Weight(XmlConvert.ToDecimal(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490768), StringTable.amk(-438490050))));
+        Weight(XmlConvert.ToDecimal(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490768), StringTable.amk(-438490050))));
         // A stored weight of -1 means the value is to be picked through a second key. 0 and any
         // unknown value use the OFF_DATE_MSK value from Log, 1 uses OFF_DATE_EKAT, and 2 uses
         // zero. A missing second key reads as -1, so it takes the default branch, the same as 0.
         if (Weight() == -1)
         {
-            switch (mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490111), -1))
+            switch (mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490111), -1))
             {
                 case 0:
-                    Weight(Log().ec(FolderKind.OFF_DATE_MSK));
+                    Weight(Log().Rate(FolderKind.OFF_DATE_MSK));
                     break;
                 case 1:
-                    Weight(Log().ec(FolderKind.OFF_DATE_EKAT));
+                    Weight(Log().Rate(FolderKind.OFF_DATE_EKAT));
                     break;
                 case 2:
                     Weight(0m);
                     break;
                 default:
-                    Weight(Log().ec(FolderKind.OFF_DATE_MSK));
+                    Weight(Log().Rate(FolderKind.OFF_DATE_MSK));
                     break;
             }
         }
-        Flagged(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490807), false));
-        Url(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490785), string.Empty));
-        Cached(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490828), false));
-        Template(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490821), string.Empty));
-        Ready(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490863), false));
-        Loaded(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490650), false));
-        Expired(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490640), false));
-        Author(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490688), string.Empty));
-        Queued(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490661), false));
-        Title(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490698), string.Empty));
-        Strict(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490732), false));
-        Header(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490527), string.Empty));
-        Footer(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490555), string.Empty));
-        Indexed(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490540), false));
-        Limit(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490586), 100));
+        Flagged(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490807), false));
+        Url(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490785), string.Empty));
+        Cached(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490828), false));
+        Template(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490821), string.Empty));
+        Ready(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490863), false));
+        Loaded(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490650), false));
+        Expired(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490640), false));
+        Author(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490688), string.Empty));
+        Queued(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490661), false));
+        Title(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490698), string.Empty));
+        Strict(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490732), false));
+        Header(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490527), string.Empty));
+        Footer(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490555), string.Empty));
+        Indexed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490540), false));
+        Limit(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490586), 100));
         // -1 means the key is missing. Only then is the older boolean key checked. If that key is
         // true, alignment becomes NAZAREVO. If it is false, alignment keeps the value it had
         // before this call. Any other number is cast as is, with no range check.
-        int transportation = mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490561), -1);
+        int transportation = mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490561), -1);
         switch (transportation)
         {
             case -1:
-                if (mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438489880), false))
+                if (mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438489880), false))
                     Alignment(TargetKind.NAZAREVO);
                 break;
             default:
                 Alignment((TargetKind)transportation);
                 break;
         }
-        Wrapped(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490608), false));
+        Wrapped(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490608), false));
         // A missing anchor key (-1) falls back to TK. Any other stored number is cast to
         // AnchorPoint unchecked.
-        transportation = mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490379), -1);
+        transportation = mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490379), -1);
         switch (transportation)
         {
             case -1:
@@ -1098,27 +1098,27 @@ internal sealed class RecordStore
                 Anchor((AnchorPoint)transportation);
                 break;
         }
-        Ascending(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490418), false));
-        Suffix(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490456), string.Empty));
-        Hashed(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490487), false));
-        Keyword(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490272), string.Empty));
-        Access((AccessScope)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490302), 0));
-        Signed(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490335), false));
-        Locale(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490308), string.Empty));
-        Compact(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490350), false));
+        Ascending(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490418), false));
+        Suffix(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490456), string.Empty));
+        Hashed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490487), false));
+        Keyword(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490272), string.Empty));
+        Access((AccessScope)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490302), 0));
+        Signed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490335), false));
+        Locale(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490308), string.Empty));
+        Compact(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490350), false));
         // As with the weight, the fallback must parse as an XML decimal.
-        Margin(XmlConvert.ToDecimal(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490121), StringTable.amk(-438496796))));
-        Bordered(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490166), false));
-        Color(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490150), string.Empty));
-        Font(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490187), string.Empty));
-        Italic(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438498155), false));
-        Size(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490240), string.Empty));
-        Bold(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438500329), false));
-        Caption(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490216), string.Empty));
-        Sort((SortOrder)mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490000), 0));
-        Reversed(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490035), false));
-        Note(mullFile.ox(StringTable.amk(-438491371), StringTable.amk(-438490024), string.Empty));
-        mullFile.oy();
+        Margin(XmlConvert.ToDecimal(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490121), StringTable.amk(-438496796))));
+        Bordered(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490166), false));
+        Color(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490150), string.Empty));
+        Font(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490187), string.Empty));
+        Italic(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438498155), false));
+        Size(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490240), string.Empty));
+        Bold(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500329), false));
+        Caption(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490216), string.Empty));
+        Sort((SortOrder)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490000), 0));
+        Reversed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490035), false));
+        Note(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490024), string.Empty));
+        mullFile.Clear();
         mullFile = null;
     }
     private void InitRecords()

@@ -573,9 +573,9 @@ sealed class ResultsForm : Form
         this.lblMode.Size = new Size(15, 13);
         this.lblMode.TabIndex = 10;
         this.lblMode.Text = "inf";
-        this.numRatio.SetAllowEmpty(true);
-        this.numRatio.SetDecimals(4);
-        this.numRatio.SetFormat("amt");
+        this.numRatio.SetAutoSelect(true);
+        this.numRatio.SetDecimalPlaces(4);
+        this.numRatio.SetDisplayFormat("amt");
         this.numRatio.SetEditFormat("amu");
         this.numRatio.SetValue(new decimal(new int[4]
         {
@@ -585,10 +585,10 @@ sealed class ResultsForm : Form
     262144
         }));
         this.numRatio.Location = new Point(394, 114);
-        this.numRatio.SetDisplayText("amv");
-        this.numRatio.SetHint("amw");
+        this.numRatio.SetMaxText("amv");
+        this.numRatio.SetMinText("amw");
         this.numRatio.Name = "amx";
-        this.numRatio.SetDefaultValue(new decimal(new int[4]
+        this.numRatio.SetResetValue(new decimal(new int[4]
         {
     10000,
     0,

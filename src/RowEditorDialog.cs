@@ -88,16 +88,16 @@ internal sealed class RowEditorDialog : Form
     {
         bool flag = false;
         this._name.Text = this.GetEditor().GetName();
-        this._exchangeRateTextbox.df(this.GetEditor().GetQuantity());
+        this._exchangeRateTextbox.SetValue(this.GetEditor().GetQuantity());
         // The unit shown next to the quantity comes from the product when its Verbose() is true,
         // otherwise from the configuration.
-        this._currencyCode.Text = this.GetEditor().GetProduct().Verbose() ? this.GetEditor().GetProduct().Prefix() : this.GetEditor().GetReporter().anm().ny();
-        this._institutionCodeTextbox.df(this.GetEditor().GetPrice());
+        this._currencyCode.Text = this.GetEditor().GetProduct().Verbose() ? this.GetEditor().GetProduct().Prefix() : this.GetEditor().GetReporter().SessionData().Currency();
+        this._institutionCodeTextbox.SetValue(this.GetEditor().GetPrice());
         this._bankName.Text = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? StringTable.amk(-438483776) : StringTable.amk(-438483725);
         this._bankName.ForeColor = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? Color.OrangeRed : Color.Green;
         this._doubleConfirmedCheckBox.Checked = this.GetEditor().GetImportMode() == ImportMode.ReadyToImport;
         this._remarks.Text = this.GetEditor().GetNote();
-        this._amount.df(this.GetEditor().GetTax());
+        this._amount.SetValue(this.GetEditor().GetTax());
         // The tax box and its label are shown only when the product's Bold() is true; a hidden box
         // still supplies its value on save.
         this._amount.Visible = this.GetEditor().GetProduct().Bold();
@@ -116,23 +116,23 @@ internal sealed class RowEditorDialog : Form
         bool flag = false;
         if (string.IsNullOrEmpty(this._name.Text))
         {
-            this.GetEditor().GetReporter().anz(StringTable.amk(-438483749));
+            this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483749));
             return flag;
         }
         // Price must be strictly positive, while tax may be zero but not negative.
-        if (this._institutionCodeTextbox.amv() <= 0M)
+        if (this._institutionCodeTextbox.GetValue() <= 0M)
         {
-            this.GetEditor().GetReporter().anz(StringTable.amk(-438483616));
+            this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483616));
             return flag;
         }
-        if (this._amount.amv() < 0M)
+        if (this._amount.GetValue() < 0M)
         {
-            this.GetEditor().GetReporter().anz(StringTable.amk(-438483653));
+            this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483653));
             return flag;
         }
-        if ((this.GetEditor().GetStatus() == ItemStatus.aTransfer) && ProductRules.BindingHelper.oa(this.GetEditor().GetProduct().Priority()))
+        if ((this.GetEditor().GetStatus() == ItemStatus.aTransfer) && ProductRules.BindingHelper.RequiresMapping(this.GetEditor().GetProduct().Priority()))
         {
-            this.GetEditor().GetReporter().anz(StringTable.amk(-438483483));
+            this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483483));
             return flag;
         }
         // Only applies to items with status aFalse whose boolean flag column is false.
@@ -149,24 +149,24 @@ internal sealed class RowEditorDialog : Form
                     // passes.
                     if ((FieldType)this.GetEditor().GetRow()[StringTable.amk(-438478901)] != FieldType.Manual
                         && (FieldType)this.GetEditor().GetRow()[StringTable.amk(-438478901)] != FieldType.Calculated
-                        && (decimal)this.GetEditor().GetRow()[StringTable.amk(-438478943)] < this._institutionCodeTextbox.amv())
+                        && (decimal)this.GetEditor().GetRow()[StringTable.amk(-438478943)] < this._institutionCodeTextbox.GetValue())
                     {
                         string format = StringTable.amk(-438483340);
                         string limit = this.GetEditor().GetRow()[StringTable.amk(-438478943)].ToString();
-                        decimal price = this._institutionCodeTextbox.amv();
-                        this.GetEditor().GetReporter().anz(string.Format(format, limit, price.ToString()));
+                        decimal price = this._institutionCodeTextbox.GetValue();
+                        this.GetEditor().GetReporter().ShowError(string.Format(format, limit, price.ToString()));
                         return flag;
                     }
                     break;
             }
         }
         this.GetEditor().SetName(this._name.Text);
-        this.GetEditor().SetQuantity(this._exchangeRateTextbox.amv());
-        this.GetEditor().SetPrice(this._institutionCodeTextbox.amv());
+        this.GetEditor().SetQuantity(this._exchangeRateTextbox.GetValue());
+        this.GetEditor().SetPrice(this._institutionCodeTextbox.GetValue());
         // Unchecking the box marks the row DoNotImport even though the other fields are still
         // saved.
         this.GetEditor().SetImportMode(this._doubleConfirmedCheckBox.Checked ? ImportMode.ReadyToImport : ImportMode.DoNotImport);
-        this.GetEditor().SetTax(this._amount.amv());
+        this.GetEditor().SetTax(this._amount.GetValue());
         flag = true;
         return flag;
     }
@@ -296,20 +296,16 @@ internal sealed class RowEditorDialog : Form
         this._banknameLabel.Size = new Size(64, 13);
         this._banknameLabel.TabIndex = 11;
         this._banknameLabel.Text = StringTable.amk(-438483306);
-        this._institutionCodeTextbox.df(true);
-        this._institutionCodeTextbox.df(4);
-        this._institutionCodeTextbox.df(StringTable.amk(-438497004));
-        this._institutionCodeTextbox.dh(StringTable.amk(-438496996));
-        DecimalBox textBox = this._institutionCodeTextbox;
-        int[] bits = new int[] { 0, 0, 0, 0x40000 };
-        textBox.df(new decimal(bits));
+        this._institutionCodeTextbox.SetAutoSelect(true);
+        this._institutionCodeTextbox.SetDecimalPlaces(4);
+        this._institutionCodeTextbox.SetDisplayFormat(StringTable.amk(-438497004));
+        this._institutionCodeTextbox.SetEditFormat(StringTable.amk(-438496996));
+        this._institutionCodeTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
         this._institutionCodeTextbox.Location = new Point(0x13e, 0x31);
-        this._institutionCodeTextbox.di(StringTable.amk(-438492630));
-        this._institutionCodeTextbox.dj(StringTable.amk(-438483083));
+        this._institutionCodeTextbox.SetMaxText(StringTable.amk(-438492630));
+        this._institutionCodeTextbox.SetMinText(StringTable.amk(-438483083));
         this._institutionCodeTextbox.Name = StringTable.amk(-438483136);
-        DecimalBox f4 = this._institutionCodeTextbox;
-        int[] numArray2 = new int[] { 0, 0, 0, 0x40000 };
-        f4.dg(new decimal(numArray2));
+        this._institutionCodeTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
         this._institutionCodeTextbox.Size = new Size(100, 20);
         this._institutionCodeTextbox.TabIndex = 10;
         this._institutionCodeTextbox.Text = StringTable.amk(-438483117);
@@ -320,20 +316,16 @@ internal sealed class RowEditorDialog : Form
         this._institutionCodeLabel.Size = new Size(0x36, 13);
         this._institutionCodeLabel.TabIndex = 9;
         this._institutionCodeLabel.Text = StringTable.amk(-438500435);
-        this._exchangeRateTextbox.df(true);
-        this._exchangeRateTextbox.df(4);
-        this._exchangeRateTextbox.df(StringTable.amk(-438497004));
-        this._exchangeRateTextbox.dh(StringTable.amk(-438496996));
-        DecimalBox f5 = this._exchangeRateTextbox;
-        int[] numArray3 = new int[] { 0, 0, 0, 0x40000 };
-        f5.df(new decimal(numArray3));
+        this._exchangeRateTextbox.SetAutoSelect(true);
+        this._exchangeRateTextbox.SetDecimalPlaces(4);
+        this._exchangeRateTextbox.SetDisplayFormat(StringTable.amk(-438497004));
+        this._exchangeRateTextbox.SetEditFormat(StringTable.amk(-438496996));
+        this._exchangeRateTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
         this._exchangeRateTextbox.Location = new Point(0x51, 0x31);
-        this._exchangeRateTextbox.di(StringTable.amk(-438492630));
-        this._exchangeRateTextbox.dj(StringTable.amk(-438483083));
+        this._exchangeRateTextbox.SetMaxText(StringTable.amk(-438492630));
+        this._exchangeRateTextbox.SetMinText(StringTable.amk(-438483083));
         this._exchangeRateTextbox.Name = StringTable.amk(-438483147);
-        DecimalBox f6 = this._exchangeRateTextbox;
-        int[] numArray4 = new int[] { 0, 0, 0, 0x40000 };
-        f6.dg(new decimal(numArray4));
+        this._exchangeRateTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
         this._exchangeRateTextbox.Size = new Size(100, 20);
         this._exchangeRateTextbox.TabIndex = 8;
         this._exchangeRateTextbox.Text = StringTable.amk(-438483117);
@@ -371,7 +363,7 @@ internal sealed class RowEditorDialog : Form
         this._name.Size = new Size(0x151, 20);
         this._name.TabIndex = 3;
         this.headerLabel.BackColor = Color.Transparent;
-        this.headerLabel.ds(Color.SteelBlue);
+        this.headerLabel.SetLineColor(Color.SteelBlue);
         this.headerLabel.ForeColor = Color.SteelBlue;
         this.headerLabel.Location = new Point(8, 8);
         this.headerLabel.Margin = new Padding(3, 0, 3, 0);
@@ -380,21 +372,17 @@ internal sealed class RowEditorDialog : Form
         this.headerLabel.TabIndex = 2;
         this.headerLabel.TabStop = false;
         this.headerLabel.Text = StringTable.amk(-438483040);
-        this.headerLabel.ds(false);
-        this._amount.df(true);
-        this._amount.df(3);
-        this._amount.df(StringTable.amk(-438497004));
-        this._amount.dh(StringTable.amk(-438496996));
-        DecimalBox f7 = this._amount;
-        int[] numArray5 = new int[] { 0, 0, 0, 0x30000 };
-        f7.df(new decimal(numArray5));
+        this.headerLabel.SetCollapsible(false);
+        this._amount.SetAutoSelect(true);
+        this._amount.SetDecimalPlaces(3);
+        this._amount.SetDisplayFormat(StringTable.amk(-438497004));
+        this._amount.SetEditFormat(StringTable.amk(-438496996));
+        this._amount.SetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
         this._amount.Location = new Point(0x13e, 0x47);
-        this._amount.di(StringTable.amk(-438492630));
-        this._amount.dj(StringTable.amk(-438483083));
+        this._amount.SetMaxText(StringTable.amk(-438492630));
+        this._amount.SetMinText(StringTable.amk(-438483083));
         this._amount.Name = StringTable.amk(-438483021);
-        DecimalBox f8 = this._amount;
-        int[] numArray6 = new int[] { 0, 0, 0, 0x30000 };
-        f8.dg(new decimal(numArray6));
+        this._amount.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
         this._amount.Size = new Size(100, 20);
         this._amount.TabIndex = 0x10;
         this._amount.Text = StringTable.amk(-438483059);

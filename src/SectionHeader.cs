@@ -25,10 +25,6 @@ internal class SectionHeader : Label
         Invalidate();
     }
 
-    // Names used by RowEditorDialog.
-    public void ds(Color value) { SetLineColor(value); }
-    public void ds(bool value) { SetCollapsible(value); }
-
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);

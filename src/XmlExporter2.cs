@@ -247,9 +247,9 @@ sealed class XmlExporter2
     /// <returns></returns>
     private bool SaveDocument()
     {
-        // The file name is ed() followed directly by a new GUID. Names never collide, and they
+        // The file name is TempFolder() followed directly by a new GUID. Names never collide, and they
         // have no extension.
-        string strCurrentFile = this.Session().ed() +
+        string strCurrentFile = this.Session().TempFolder() +
               Guid.NewGuid().ToString();
 
         try
@@ -258,12 +258,12 @@ sealed class XmlExporter2
         }
         catch (Exception ex)
         {
-            this.Session().anz(string.Format("Системна грешка при създаване на XML файл: {0}{1}{1}{2}", strCurrentFile, Environment.NewLine, ex.Message));
+            this.Session().ShowError(string.Format("Системна грешка при създаване на XML файл: {0}{1}{1}{2}", strCurrentFile, Environment.NewLine, ex.Message));
             return false;
         }
 
         this.SavedFiles().Add(strCurrentFile);
-        this.Session().ano().Add(strCurrentFile);
+        this.Session().GeneratedFiles().Add(strCurrentFile);
 
         // After saving, the document is dropped, so CreateDocument must run before the next
         // AppendRow.

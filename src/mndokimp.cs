@@ -272,14 +272,14 @@ internal sealed class DbfImporter
     public bool LoadFromDbf()
     {
         bool value = false;
-        string path = this.GetRecord().anm().no() + StringTable.amk(-438461637);
+        string path = this.GetRecord().SessionData().UserDataFolder() + StringTable.amk(-438461637);
         BFTableClass dbf = new BFTableClass();
 
         // Any non-zero result from Open counts as failure. The path goes into the message passed
-        // to anz, and the picker is not shown.
+        // to ShowError, and the picker is not shown.
         if(dbf.Open(path) != 0)
         {
-            this.GetRecord().anz(string.Format(StringTable.amk(-438484138), path));
+            this.GetRecord().ShowError(string.Format(StringTable.amk(-438484138), path));
             dbf = null;
             return value;
         }
@@ -481,7 +481,7 @@ internal sealed partial class XmlExporter
                 node.InnerText = XmlConvert.ToString((decimal)row[StringTable.amk(-438490930)]);
                 itemNode.AppendChild(node);
                 node = this.document.CreateElement(StringTable.amk(-438490930));
-                node.InnerText = XmlConvert.ToString(ProductRules.BindingHelper.oa((decimal)row[StringTable.amk(-438490930)], this.GetOptions().Ratio(), this.GetOptions().Depth(), 4));
+                node.InnerText = XmlConvert.ToString(ProductRules.BindingHelper.ConvertAmount((decimal)row[StringTable.amk(-438490930)], this.GetOptions().Ratio(), this.GetOptions().Depth(), 4));
                 itemNode.AppendChild(node);
             }
             else
@@ -674,7 +674,7 @@ internal sealed partial class XmlExporter
     }
 
     /// <summary>
-    /// The file name is the folder from ed() followed by a new Guid, so each export writes a new
+    /// The file name is the folder from TempFolder() followed by a new Guid, so each export writes a new
     /// file and never overwrites an old one. A failed save is reported and returns false; a saved
     /// path is recorded in both lists, and the document is dropped; a later export must call
     /// CreateDocument first.
@@ -682,7 +682,7 @@ internal sealed partial class XmlExporter
     private bool SaveDocument()
     {
         bool value = false;
-        string path = this.GetRecord().ed() + Guid.NewGuid().ToString();
+        string path = this.GetRecord().TempFolder() + Guid.NewGuid().ToString();
 
         try
         {
@@ -691,12 +691,12 @@ internal sealed partial class XmlExporter
         }
         catch(Exception ex)
         {
-            this.GetRecord().anz(string.Format(StringTable.amk(-438461131), path, ex.Message));
+            this.GetRecord().ShowError(string.Format(StringTable.amk(-438461131), path, ex.Message));
             return value;
         }
 
         this.GetSavedFiles().Add(path);
-        this.GetRecord().ano().Add(path);
+        this.GetRecord().GeneratedFiles().Add(path);
         this.document = null;
         value = true;
         return value;
@@ -878,14 +878,14 @@ internal sealed partial class XmlExporter
     }
 
     /// <summary>
-    /// Passes the price, the rounding mode and the VAT rate to DecimalMath.oi with 4 decimal
+    /// Passes the price, the rounding mode and the VAT rate to DecimalMath.GrossPrice with 4 decimal
     /// places. RoundingMode.None is passed as the second mode.
     /// </summary>
     private decimal CalculatePrice(decimal value, RoundingMode mode, decimal rate)
     {
         decimal num = value;
         
-        return DecimalMath.oi(num, mode, rate, RoundingMode.None, 4);
+        return DecimalMath.GrossPrice(num, mode, rate, RoundingMode.None, 4);
     }
 
     /// <summary>
@@ -896,7 +896,7 @@ internal sealed partial class XmlExporter
     {
         decimal num = this.CalculatePrice(value, mode, rate);
         
-        return ProductRules.BindingHelper.oa(num, ratio, depth, 4);
+        return ProductRules.BindingHelper.ConvertAmount(num, ratio, depth, 4);
     }
 
     /// <summary>

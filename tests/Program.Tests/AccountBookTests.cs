@@ -174,9 +174,9 @@ public class AccountBookTests : IDisposable
 
         // The stored OLE dates are read as numbers; a missing file or key gives the default.
         ExpressionEvaluator reader = new ExpressionEvaluator("S438496658S438496553");
-        Assert.Equal(new DateTime(2024, 1, 1), DateTime.FromOADate(reader.__n7164dc8948d2c4d394503528("S438496603", "S438496600", 0) + 1));
-        Assert.Equal(-1, reader.__n7164dc8948d2c4d394503528("S438496603", "S1", -1));
-        reader.pd();
-        Assert.Equal(7m, new ExpressionEvaluator("missing").__n7164dc8948d2c4d394503528("S438496603", "S438496442", 7m));
+        Assert.Equal(new DateTime(2024, 1, 1), DateTime.FromOADate(reader.ReadValue("S438496603", "S438496600", 0) + 1));
+        Assert.Equal(-1, reader.ReadValue("S438496603", "S1", -1));
+        reader.Close();
+        Assert.Equal(7m, new ExpressionEvaluator("missing").ReadValue("S438496603", "S438496442", 7m));
     }
 }

@@ -49,10 +49,10 @@ public class ExportTests
         return exporter;
     }
 
-    /// <summary>Puts the importer's stand-in where BatchRunner starts it: {nr()}\Data\ARISDV.exe.</summary>
+    /// <summary>Puts the importer's stand-in where BatchRunner starts it: {ImporterFolder()}\Data\ARISDV.exe.</summary>
     internal static string InstallImporter(AppConfig config)
     {
-        string target = Path.Combine(config.anm().nr(), "Data", "ARISDV.exe");
+        string target = Path.Combine(config.SessionData().ImporterFolder(), "Data", "ARISDV.exe");
         Directory.CreateDirectory(Path.GetDirectoryName(target));
         File.Copy(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/Importer/bin/Debug/net48/ARISDV.exe")), target, true);
         return target;
@@ -103,7 +103,7 @@ public class ExportTests
 
             List<string> files = exporter.SavedFiles();
             Assert.Equal(2, files.Count);
-            Assert.Equal(files, config.ano());
+            Assert.Equal(files, config.GeneratedFiles());
             Assert.StartsWith("<?xml version=\"1.0\" encoding=\"windows-1251\"?>", File.ReadAllText(files[0]));
             XmlNodeList acts = Load(files[0]).SelectNodes("CollectBatch/AutoItYE");
             Assert.Equal(2, acts.Count);
@@ -188,7 +188,7 @@ public class ExportTests
     public void PreviewOpensUnlessTheResultReportsAnError()
     {
         TestConfig config = new TestConfig();
-        string ok = config.ed() + "ok", error = config.ed() + "error", draft = config.ed() + "draft";
+        string ok = config.TempFolder() + "ok", error = config.TempFolder() + "error", draft = config.TempFolder() + "draft";
         File.WriteAllText(ok, "<response><result>OK</result></response>");
         File.WriteAllText(error, "<response><result>Work file not found</result></response>");
         File.WriteAllText(draft, "not xml </ERROR>");
@@ -208,9 +208,9 @@ public class ExportTests
             Assert.True(show(error, false, false));
             Assert.True(show(draft, false, true));
             Assert.False(show(draft, false, false));
-            Assert.False(show(config.ed() + "missing", false, false));
+            Assert.False(show(config.TempFolder() + "missing", false, false));
             Assert.False(show(error, true, false));
-            Assert.Equal(new[] { ok, ok, draft, config.ed() + "missing", error }, previews.Shown.Select(r => r.FilePath()));
+            Assert.Equal(new[] { ok, ok, draft, config.TempFolder() + "missing", error }, previews.Shown.Select(r => r.FilePath()));
         }
     }
 
@@ -223,7 +223,7 @@ public class ExportTests
         using (Previews previews = new Previews())
         {
             List<string> files = ExportActs(config, form.Profile(), 1).SavedFiles();
-            string broken = config.ed() + "broken";
+            string broken = config.TempFolder() + "broken";
             File.WriteAllText(broken, "<BuildingAct><CollectBatch>");
             files.Add(broken);
 
@@ -250,21 +250,21 @@ public class ExportTests
         // mndokimp.cs:708: the XML version is a hidden string, so CreateDocument stops the export.
         Assert.Throws<ArgumentException>(() => exporter.Export());
         Assert.Empty(exporter.GetSavedFiles());
-        Assert.Empty(Directory.GetFiles(config.ed()));
+        Assert.Empty(Directory.GetFiles(config.TempFolder()));
 
         // Tax at the rate rounded by the first mode, the sum by the second, to 4 decimals.
-        Assert.Equal(0.00055m, DecimalMath.oi(0.0005m, RoundingMode.None, 10m, RoundingMode.None, 4));
-        Assert.Equal(0.0006m, DecimalMath.oi(0.0005m, RoundingMode.HalfUp, 10m, RoundingMode.None, 4));
-        Assert.Equal(0.0005m, DecimalMath.oi(0.0005m, RoundingMode.HalfDown, 10m, RoundingMode.None, 4));
-        Assert.Equal(-0.0006m, DecimalMath.oi(-0.0005m, RoundingMode.HalfUp, 10m, RoundingMode.None, 4));
-        Assert.Equal(-0.0005m, DecimalMath.oi(-0.0005m, RoundingMode.HalfDown, 10m, RoundingMode.None, 4));
-        Assert.Equal(0.0002m, DecimalMath.oi(0.00015m, RoundingMode.None, 0m, RoundingMode.HalfUp, 4));
-        Assert.Equal(0.0002m, DecimalMath.oi(0.00016m, RoundingMode.None, 0m, RoundingMode.HalfDown, 4));
-        Assert.Equal(0.0001m, DecimalMath.oi(0.00015m, RoundingMode.None, 0m, RoundingMode.HalfDown, 4));
-        Assert.Equal(120m, DecimalMath.oi(100m, RoundingMode.HalfUp, 20m, RoundingMode.None, 4));
+        Assert.Equal(0.00055m, DecimalMath.GrossPrice(0.0005m, RoundingMode.None, 10m, RoundingMode.None, 4));
+        Assert.Equal(0.0006m, DecimalMath.GrossPrice(0.0005m, RoundingMode.HalfUp, 10m, RoundingMode.None, 4));
+        Assert.Equal(0.0005m, DecimalMath.GrossPrice(0.0005m, RoundingMode.HalfDown, 10m, RoundingMode.None, 4));
+        Assert.Equal(-0.0006m, DecimalMath.GrossPrice(-0.0005m, RoundingMode.HalfUp, 10m, RoundingMode.None, 4));
+        Assert.Equal(-0.0005m, DecimalMath.GrossPrice(-0.0005m, RoundingMode.HalfDown, 10m, RoundingMode.None, 4));
+        Assert.Equal(0.0002m, DecimalMath.GrossPrice(0.00015m, RoundingMode.None, 0m, RoundingMode.HalfUp, 4));
+        Assert.Equal(0.0002m, DecimalMath.GrossPrice(0.00016m, RoundingMode.None, 0m, RoundingMode.HalfDown, 4));
+        Assert.Equal(0.0001m, DecimalMath.GrossPrice(0.00015m, RoundingMode.None, 0m, RoundingMode.HalfDown, 4));
+        Assert.Equal(120m, DecimalMath.GrossPrice(100m, RoundingMode.HalfUp, 20m, RoundingMode.None, 4));
         // Ratio is the price of Depth units; the result is rounded half up.
-        Assert.Equal(241.4472m, ProductRules.BindingHelper.oa(123.45m, 1.95583m, 1, 4));
-        Assert.Equal(19.5583m, ProductRules.BindingHelper.oa(10m, 195.583m, 100, 4));
-        Assert.Equal(0.0001m, ProductRules.BindingHelper.oa(0.00005m, 1m, 1, 4));
+        Assert.Equal(241.4472m, ProductRules.BindingHelper.ConvertAmount(123.45m, 1.95583m, 1, 4));
+        Assert.Equal(19.5583m, ProductRules.BindingHelper.ConvertAmount(10m, 195.583m, 100, 4));
+        Assert.Equal(0.0001m, ProductRules.BindingHelper.ConvertAmount(0.00005m, 1m, 1, 4));
     }
 }

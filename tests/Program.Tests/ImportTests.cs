@@ -40,12 +40,12 @@ public class ImportTests
         Dbf.Write(company + S(-438483894), new[] { S(-438479173) + ",N,6", "VARIANT,C,10", S(-438484530) + ",L,1" },
             new object[] { 100, "BOX", false });
         File.WriteAllText(company + S(-438483894) + ".tags", S(-438483877) + "=" + S(-438479173) + ",VARIANT");
-        Dbf.Write(config.anm().np() + "WNOTAS.DBF", new[] { "WTEXTO,C,10", "WTITULO,C,30", "WTIPO,C,2", "WCONTTEXTO,C,40", "WSTATUS,C,1" },
+        Dbf.Write(config.SessionData().CommonDataFolder() + "WNOTAS.DBF", new[] { "WTEXTO,C,10", "WTITULO,C,30", "WTIPO,C,2", "WCONTTEXTO,C,40", "WSTATUS,C,1" },
             new object[] { "N001", "Delivery note", "", "Goods delivered.", "S" },
             new object[] { "N002", "Empty note", "", "", "" });
-        Dbf.Write(config.anm().no() + S(-438461637), new[] { S(-438498196) + ",C,10", S(-438461588) + ",C,20", S(-438498186) + ",N,3" },
+        Dbf.Write(config.SessionData().UserDataFolder() + S(-438461637), new[] { S(-438498196) + ",C,10", S(-438461588) + ",C,20", S(-438498186) + ",N,3" },
             new object[] { "P1", "Pieces", 3 });
-        Dbf.Write(config.anm().no() + "DtkAssc.DBF", new[] { "DSNOME,C,20", "IDRECOR,N,6", "KODETI,C,10" },
+        Dbf.Write(config.SessionData().UserDataFolder() + "DtkAssc.DBF", new[] { "DSNOME,C,20", "IDRECOR,N,6", "KODETI,C,10" },
             new object[] { "Fruit", 100, "FR" });
         return config;
     }

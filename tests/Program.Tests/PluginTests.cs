@@ -12,8 +12,8 @@ public class PluginTests
 {
     private static void InstallPlugin(AppConfig config, string name, string source)
     {
-        Directory.CreateDirectory(Path.Combine(config.ec(), "plugin"));
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, source), Path.Combine(config.ec(), "plugin", name), true);
+        Directory.CreateDirectory(Path.Combine(config.DataFolder(), "plugin"));
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, source), Path.Combine(config.DataFolder(), "plugin", name), true);
     }
 
     [Fact]
@@ -22,7 +22,7 @@ public class PluginTests
         TestConfig config = new TestConfig();
         InstallPlugin(config, "Plugin.dll", "Plugin.dll");
         // The tables the import checks the profile and the rows against.
-        Dbf.Write(config.anm().np() + "WNOTAS.DBF", new[] { "WTEXTO,C,10", "WTITULO,C,10", "WCONTTEXTO,C,10", "WSTATUS,C,1", "WTIPO,C,2" }, new object[] { "F1", "t", "content", "", "" });
+        Dbf.Write(config.SessionData().CommonDataFolder() + "WNOTAS.DBF", new[] { "WTEXTO,C,10", "WTITULO,C,10", "WCONTTEXTO,C,10", "WSTATUS,C,1", "WTIPO,C,2" }, new object[] { "F1", "t", "content", "", "" });
         Dbf.Write(config.Company().DataFolder() + StringTable.Get(-438484159), new[] { StringTable.Get(-438500841) + ",C,10" });
         Dbf.Write(config.Company().DataFolder() + StringTable.Get(-438484070), new[] { StringTable.Get(-438483861) + ",C,10" });
         Dbf.Write(config.Company().DataFolder() + StringTable.Get(-438483899), new[] { StringTable.Get(-438479173) + ",N,10" });
@@ -46,9 +46,9 @@ public class PluginTests
 
             form.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "Run plug-in").PerformClick();
 
-            // The plug-in wrote its rows into the folder the program's settings name (ed()), and
+            // The plug-in wrote its rows into the folder the program's settings name (TempFolder()), and
             // the import read that file into the review.
-            string file = Assert.Single(Directory.GetFiles(config.ed(), "*.txt"));
+            string file = Assert.Single(Directory.GetFiles(config.TempFolder(), "*.txt"));
             Assert.Equal(new[] { "CODE;QTY", "A1;2", "B2;5" }, File.ReadAllLines(file));
             Assert.Equal(2, reviewed);
         }
@@ -68,8 +68,8 @@ public class PluginTests
 
         Assert.Equal(string.Empty, output);
         Assert.Equal(3, config.Messages.Count);
-        Assert.Equal("Липсва плъгин файл: " + config.ec() + @"\plugin\Missing.dll", config.Messages[0]);
-        Assert.StartsWith("Системна грешка при работа с плъгин файла: " + config.ec() + @"\plugin\NoMain.dll", config.Messages[1]);
+        Assert.Equal("Липсва плъгин файл: " + config.DataFolder() + @"\plugin\Missing.dll", config.Messages[0]);
+        Assert.StartsWith("Системна грешка при работа с плъгин файла: " + config.DataFolder() + @"\plugin\NoMain.dll", config.Messages[1]);
         Assert.Equal("Плъгин грешка: The plug-in settings hold no data rows.", config.Messages[2]);
     }
 }

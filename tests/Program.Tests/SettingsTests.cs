@@ -78,7 +78,7 @@ public class SettingsTests
     {
         TestConfig config = new TestConfig();
         string sample = WriteUserData(config);
-        string pluginFolder = Path.Combine(config.ec(), "plugin");
+        string pluginFolder = Path.Combine(config.DataFolder(), "plugin");
         Directory.CreateDirectory(pluginFolder);
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugin.dll"), Path.Combine(pluginFolder, "Plugin.dll"));
 
@@ -163,7 +163,7 @@ public class SettingsTests
         // A table the user's folder lacks is reported and loads nothing.
         ItemSearch remarks = new ItemSearch(config, ItemKind.Remark);
         Assert.False(remarks.LoadRows());
-        Assert.Equal(new[] { string.Format("Cannot open the table {0}.", config.anm().np() + "WOBSERV.DBF") }, config.Messages);
+        Assert.Equal(new[] { string.Format("Cannot open the table {0}.", config.SessionData().CommonDataFolder() + "WOBSERV.DBF") }, config.Messages);
     }
 
     [Fact]
@@ -228,8 +228,8 @@ public class SettingsTests
     /// </summary>
     private static string WriteUserData(AppConfig config)
     {
-        string user = config.anm().no();
-        string common = config.anm().np();
+        string user = config.SessionData().UserDataFolder();
+        string common = config.SessionData().CommonDataFolder();
         Dbf.Write(user + "DtkAssc.DBF", new[] { "DSNOME,C,30", "IDRECOR,N,5", "KODETI,C,4" },
             new object[] { "Delivery note", 12, "DN" }, new object[] { "Purchase invoice", 34, "PI" });
         Dbf.Write(user + StringTable.amk(-438461637), new[] { "S438498196,C,4", "S438461588,C,30", "S438498186,N,3" },
