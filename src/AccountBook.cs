@@ -202,8 +202,8 @@ internal sealed class AccountBook
 		int num = 0;
 		foreach (string item in list)
 		{
-			string patients_xml = string.Format(StringTable.amk(-438496658), FolderPath(), item);
-			ReadBalances(out dateTime, out dateTime2, out firstBalance, out secondBalance, patients_xml);
+			string periodFolder = string.Format(StringTable.amk(-438496658), FolderPath(), item);
+			ReadBalances(out dateTime, out dateTime2, out firstBalance, out secondBalance, periodFolder);
 			ReportCriteria period = new ReportCriteria(0, dateTime, dateTime2);
 			period.Items().Add(new ReportRow(0m, StringTable.amk(-438496648), FolderKind.None, 0));
 			period.Items().Add(new ReportRow(secondBalance, StringTable.amk(-438496689), FolderKind.Primary, 0));
@@ -285,11 +285,10 @@ internal sealed class AccountBook
 	/// <summary>
 	/// Only 1 and 2 map to a kind; any other value gives FolderKind.None.
 	/// </summary>
-	private FolderKind MapKind(int deleniability)
+	private FolderKind MapKind(int value)
 	{
 		FolderKind result = FolderKind.None;
-		int num = deleniability;
-		switch (num)
+		switch (value)
 		{
 		case 1:
 			result = FolderKind.Divisible;
@@ -301,19 +300,19 @@ internal sealed class AccountBook
 		return result;
 	}
 
-	private bool ReadBalances(out DateTime lending_date, out DateTime retention_date, out decimal kaldkhn_balance, out decimal blaveyho_balance, string xml_path)
+	private bool ReadBalances(out DateTime startDate, out DateTime endDate, out decimal firstBalance, out decimal secondBalance, string xml_path)
 	{
 		bool result = false;
-		lending_date = DateTime.MinValue;
-		retention_date = DateTime.MinValue;
-		kaldkhn_balance = 0m;
-		blaveyho_balance = 0m;
+		startDate = DateTime.MinValue;
+		endDate = DateTime.MinValue;
+		firstBalance = 0m;
+		secondBalance = 0m;
 		ExpressionEvaluator reader = new ExpressionEvaluator(xml_path + StringTable.amk(-438496553));
 		// One day is added to the stored OLE Automation date number before conversion.
-		lending_date = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496600), 0) + 1);
-		retention_date = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496611), 0) + 1);
-		kaldkhn_balance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496442), 0m);
-		blaveyho_balance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496423), 0m);
+		startDate = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496600), 0) + 1);
+		endDate = DateTime.FromOADate(reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496611), 0) + 1);
+		firstBalance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496442), 0m);
+		secondBalance = reader.ReadValue(StringTable.amk(-438496603), StringTable.amk(-438496423), 0m);
 		reader.Close();
 		result = true;
 		return result;

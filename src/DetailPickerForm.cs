@@ -11,9 +11,9 @@ internal sealed partial class DetailPickerForm : Form
 {
     private BindingSource bindingSourceGrid;
 
-    private ItemSearch vClasse;
+    private ItemSearch model;
     public ItemSearch Model
-    { set { this.vClasse = value; } get { return this.vClasse; } }
+    { set { this.model = value; } get { return this.model; } }
 
     /// <summary>
     /// Dialog listing coded text entries of Model.Kind. Model must be set before showing, because
@@ -64,9 +64,8 @@ internal sealed partial class DetailPickerForm : Form
 
     private void GlobalPropdgwPrincipalCellDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-        DataGridViewCellMouseEventArgs evE = e;
         // A RowIndex of -1 is the header row. Double-clicking it must not pick a row.
-        if (evE.RowIndex == -1) 
+        if (e.RowIndex == -1) 
         {
             return;
         }
@@ -97,10 +96,9 @@ internal sealed partial class DetailPickerForm : Form
 
     private void frmMntCompPesMotDev_KeyDown(object sender, KeyEventArgs e)
     {
-        KeyEventArgs evE = e;
         // KeyPreview routes Enter and Esc to the form. A disabled Confirm ignores PerformClick, so
         // an empty list cannot be confirmed.
-        if (evE.KeyValue == 13)                 // Enter
+        if (e.KeyValue == 13)                 // Enter
         {
             btnConfirmar.PerformClick();
         }

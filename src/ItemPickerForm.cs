@@ -11,9 +11,9 @@ internal sealed partial class ItemPickerForm : Form
 {
     private BindingSource bindingSourceGrid;
 
-    private RecordLookup vClasse;
+    private RecordLookup model;
     public RecordLookup Model
-    { set { this.vClasse = value; } get { return this.vClasse; } }
+    { set { this.model = value; } get { return this.model; } }
 
     /// <summary>
     /// Dialog listing the rows of Model.Table. Model must be set before the form is shown, because
@@ -63,10 +63,9 @@ internal sealed partial class ItemPickerForm : Form
 
     private void GlobalPropdgwPrincipalCellDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-        DataGridViewCellMouseEventArgs evE = e;
         // A RowIndex of -1 is the column header. Without this check, sorting by double-click would
         // also pick the current row.
-        if (evE.RowIndex == -1) 
+        if (e.RowIndex == -1) 
         {
             return;
         }
@@ -97,10 +96,9 @@ internal sealed partial class ItemPickerForm : Form
 
     private void frmKimovPesquisaAssoc_KeyDown(object sender, KeyEventArgs e)
     {
-        KeyEventArgs evE = e;
         // KeyPreview lets the form see keys before the grid does. PerformClick does nothing on a
         // disabled button, so Enter on an empty list picks nothing.
-        if (evE.KeyValue == 13)                 // Enter
+        if (e.KeyValue == 13)                 // Enter
         {
             this.btnConfirmar.PerformClick();
         }

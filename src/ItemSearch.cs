@@ -9,7 +9,7 @@ using macchinaio;
     internal sealed partial class ItemSearch
     {
        // Variáveis internas
-       private AppConfig pVarIO;
+       private AppConfig context;
        private DataTable pDadosGrid;
        private DataRow pIDRecor;
        private ItemKind pTipo;
@@ -23,7 +23,7 @@ using macchinaio;
 
        // Variáveis de acesso
        public AppConfig Context
-       { set { this.pVarIO = value; } get { return this.pVarIO; } }
+       { set { this.context = value; } get { return this.context; } }
        public DataTable Table
        { set { this.pDadosGrid = value; } get { return this.pDadosGrid; } }
        public DataRow Row

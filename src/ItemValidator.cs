@@ -10,12 +10,12 @@ using macchinaio;
     internal sealed class ItemValidator
     {
        // Variáveis internas
-       private AppConfig pVarIO;
+       private AppConfig context;
        private RecordStore pItem;
 
        // Variáveis de acesso
        public AppConfig Context
-       { set { this.pVarIO = value; } get { return this.pVarIO; } }
+       { set { this.context = value; } get { return this.context; } }
        public RecordStore Item
        { set { this.pItem = value; } get { return this.pItem; } }
 

@@ -42,10 +42,10 @@ sealed class PreviewRequest
                 return true;
         }
 
-        using(PreviewForm objbm = new PreviewForm())
+        using(PreviewForm form = new PreviewForm())
         {
-            objbm.Request(this);
-            objbm.ShowDialog();
+            form.Request(this);
+            form.ShowDialog();
         }
 
         return blnReturn;

@@ -13,7 +13,7 @@ using macchinaio;
     internal sealed class RecordLookup
     {
         // Variáveis internas
-        private AppConfig pVarIO;
+        private AppConfig context;
         private DataTable pDadosGrid;
         private DataRow pIDRecor;
 
@@ -25,7 +25,7 @@ using macchinaio;
 
         // Variáveis de acesso
         public AppConfig Context
-        { set { this.pVarIO = value; } get { return this.pVarIO; } }
+        { set { this.context = value; } get { return this.context; } }
         public DataTable Table
         { set { this.pDadosGrid = value; } get { return this.pDadosGrid; } }
         public DataRow Row

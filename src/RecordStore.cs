@@ -919,82 +919,82 @@ internal sealed class RecordStore
     public string Serialize()
     {
         string s = string.Empty;
-        ConfigBuilder mullFile = new ConfigBuilder(string.Empty, false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492019), Host(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492010), Address(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491362), (int)Kind(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491147), (int)Priority(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491197), Comment(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491170), Enabled(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491212), (int)Format(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491252), Timeout(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491233), Verbose(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491028), Prefix(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491010), Depth(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500356), Compressed(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491049), Summary(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500625), Hidden(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491102), Banner(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500841), Locked(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491077), Owner(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500635), Archived(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491120), Region(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490899), Shared(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490896), Tag(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490930), Visible(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490925), Group(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490961), (int)Scope(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490948), Pinned(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490995), Folder(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490779), Dirty(), false);
+        ConfigBuilder settings = new ConfigBuilder(string.Empty, false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492019), Host(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438492010), Address(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491362), (int)Kind(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491147), (int)Priority(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491197), Comment(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491170), Enabled(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491212), (int)Format(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491252), Timeout(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491233), Verbose(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491028), Prefix(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491010), Depth(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500356), Compressed(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491049), Summary(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500625), Hidden(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491102), Banner(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500841), Locked(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491077), Owner(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500635), Archived(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438491120), Region(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490899), Shared(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490896), Tag(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490930), Visible(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490925), Group(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490961), (int)Scope(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490948), Pinned(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490995), Folder(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490779), Dirty(), false);
         // XmlConvert writes the decimal in invariant form. This way it reads back the same under
         // any regional decimal separator. Deserialize must parse it with XmlConvert.ToDecimal too.
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490768), XmlConvert.ToString(Weight()), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490807), Flagged(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490785), Url(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490828), Cached(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490821), Template(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490863), Ready(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490650), Loaded(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490640), Expired(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490688), Author(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490661), Queued(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490698), Title(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490732), Strict(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490527), Header(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490555), Footer(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490540), Indexed(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490586), Limit(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490561), (int)Alignment(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490608), Wrapped(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490379), (int)Anchor(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490418), Ascending(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490456), Suffix(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490487), Hashed(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490272), Keyword(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490302), (int)Access(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490335), Signed(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490308), Locale(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490350), Compact(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490768), XmlConvert.ToString(Weight()), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490807), Flagged(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490785), Url(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490828), Cached(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490821), Template(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490863), Ready(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490650), Loaded(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490640), Expired(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490688), Author(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490661), Queued(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490698), Title(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490732), Strict(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490527), Header(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490555), Footer(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490540), Indexed(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490586), Limit(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490561), (int)Alignment(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490608), Wrapped(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490379), (int)Anchor(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490418), Ascending(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490456), Suffix(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490487), Hashed(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490272), Keyword(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490302), (int)Access(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490335), Signed(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490308), Locale(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490350), Compact(), false);
         // Same invariant decimal form as for the weight. Changing either side alone breaks the
         // round trip.
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490121), XmlConvert.ToString(Margin()), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490166), Bordered(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490150), Color(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490187), Font(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438498155), Italic(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490240), Size(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500329), Bold(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490216), Caption(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490000), (int)Sort(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490035), Reversed(), false);
-        mullFile.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490024), Note(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490121), XmlConvert.ToString(Margin()), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490166), Bordered(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490150), Color(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490187), Font(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438498155), Italic(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490240), Size(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438500329), Bold(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490216), Caption(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490000), (int)Sort(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490035), Reversed(), false);
+        settings.WriteValue(StringTable.amk(-438491371), StringTable.amk(-438490024), Note(), false);
         // The content is finished before the text is read out. The builder is released after that.
         // Keep this order.
-        mullFile.Build();
-        s = mullFile.Text();
-        mullFile.Clear();
-        mullFile = null;
+        settings.Build();
+        s = settings.Text();
+        settings.Clear();
+        settings = null;
         return s;
     }
     /// <summary>
@@ -1004,43 +1004,43 @@ internal sealed class RecordStore
     /// </summary>
     private void Deserialize(string text)
     {
-        ConfigBuilder mullFile = new ConfigBuilder(text, false);
-        Host(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492019), string.Empty));
-        Address(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492010), string.Empty));
-        Kind((ExportMode)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491362), 0));
-        Priority((ItemKind)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491147), 0));
-        Comment(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491197), string.Empty));
-        Enabled(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491170), true));
-        Format((ColumnKind)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491212), 0));
-        Timeout(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491252), 0));
-        Verbose(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491233), false));
-        Prefix(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491028), string.Empty));
-        Depth(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491010), 1));
-        Compressed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500356), false));
-        Summary(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491049), string.Empty));
-        Hidden(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500625), false));
-        Banner(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491102), string.Empty));
-        Locked(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500841), false));
-        Owner(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491077), string.Empty));
-        Archived(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500635), false));
-        Region(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491120), string.Empty));
-        Shared(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490899), false));
-        Tag(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490896), string.Empty));
-        Visible(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490930), false));
-        Group(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490925), string.Empty));
-        Scope((AccessScope)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490961), 0));
-        Pinned(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490948), false));
-        Folder(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490995), string.Empty));
-        Dirty(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490779), false));
+        ConfigBuilder settings = new ConfigBuilder(text, false);
+        Host(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492019), string.Empty));
+        Address(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438492010), string.Empty));
+        Kind((ExportMode)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491362), 0));
+        Priority((ItemKind)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491147), 0));
+        Comment(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491197), string.Empty));
+        Enabled(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491170), true));
+        Format((ColumnKind)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491212), 0));
+        Timeout(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491252), 0));
+        Verbose(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491233), false));
+        Prefix(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491028), string.Empty));
+        Depth(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491010), 1));
+        Compressed(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500356), false));
+        Summary(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491049), string.Empty));
+        Hidden(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500625), false));
+        Banner(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491102), string.Empty));
+        Locked(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500841), false));
+        Owner(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491077), string.Empty));
+        Archived(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500635), false));
+        Region(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438491120), string.Empty));
+        Shared(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490899), false));
+        Tag(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490896), string.Empty));
+        Visible(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490930), false));
+        Group(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490925), string.Empty));
+        Scope((AccessScope)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490961), 0));
+        Pinned(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490948), false));
+        Folder(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490995), string.Empty));
+        Dirty(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490779), false));
         // The fallback string is parsed like a stored value, so it must be a valid XML decimal.
         // Otherwise ToDecimal throws even when the key is absent.
-        Weight(XmlConvert.ToDecimal(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490768), StringTable.amk(-438490050))));
+        Weight(XmlConvert.ToDecimal(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490768), StringTable.amk(-438490050))));
         // A stored weight of -1 means the value is to be picked through a second key. 0 and any
         // unknown value use the OFF_DATE_MSK value from Log, 1 uses OFF_DATE_EKAT, and 2 uses
         // zero. A missing second key reads as -1, so it takes the default branch, the same as 0.
         if (Weight() == -1)
         {
-            switch (mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490111), -1))
+            switch (settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490111), -1))
             {
                 case 0:
                     Weight(Log().Rate(FolderKind.OFF_DATE_MSK));
@@ -1056,39 +1056,39 @@ internal sealed class RecordStore
                     break;
             }
         }
-        Flagged(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490807), false));
-        Url(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490785), string.Empty));
-        Cached(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490828), false));
-        Template(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490821), string.Empty));
-        Ready(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490863), false));
-        Loaded(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490650), false));
-        Expired(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490640), false));
-        Author(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490688), string.Empty));
-        Queued(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490661), false));
-        Title(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490698), string.Empty));
-        Strict(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490732), false));
-        Header(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490527), string.Empty));
-        Footer(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490555), string.Empty));
-        Indexed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490540), false));
-        Limit(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490586), 100));
+        Flagged(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490807), false));
+        Url(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490785), string.Empty));
+        Cached(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490828), false));
+        Template(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490821), string.Empty));
+        Ready(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490863), false));
+        Loaded(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490650), false));
+        Expired(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490640), false));
+        Author(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490688), string.Empty));
+        Queued(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490661), false));
+        Title(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490698), string.Empty));
+        Strict(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490732), false));
+        Header(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490527), string.Empty));
+        Footer(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490555), string.Empty));
+        Indexed(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490540), false));
+        Limit(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490586), 100));
         // -1 means the key is missing. Only then is the older boolean key checked. If that key is
         // true, alignment becomes NAZAREVO. If it is false, alignment keeps the value it had
         // before this call. Any other number is cast as is, with no range check.
-        int transportation = mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490561), -1);
+        int transportation = settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490561), -1);
         switch (transportation)
         {
             case -1:
-                if (mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438489880), false))
+                if (settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438489880), false))
                     Alignment(TargetKind.NAZAREVO);
                 break;
             default:
                 Alignment((TargetKind)transportation);
                 break;
         }
-        Wrapped(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490608), false));
+        Wrapped(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490608), false));
         // A missing anchor key (-1) falls back to TK. Any other stored number is cast to
         // AnchorPoint unchecked.
-        transportation = mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490379), -1);
+        transportation = settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490379), -1);
         switch (transportation)
         {
             case -1:
@@ -1098,28 +1098,28 @@ internal sealed class RecordStore
                 Anchor((AnchorPoint)transportation);
                 break;
         }
-        Ascending(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490418), false));
-        Suffix(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490456), string.Empty));
-        Hashed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490487), false));
-        Keyword(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490272), string.Empty));
-        Access((AccessScope)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490302), 0));
-        Signed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490335), false));
-        Locale(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490308), string.Empty));
-        Compact(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490350), false));
+        Ascending(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490418), false));
+        Suffix(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490456), string.Empty));
+        Hashed(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490487), false));
+        Keyword(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490272), string.Empty));
+        Access((AccessScope)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490302), 0));
+        Signed(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490335), false));
+        Locale(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490308), string.Empty));
+        Compact(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490350), false));
         // As with the weight, the fallback must parse as an XML decimal.
-        Margin(XmlConvert.ToDecimal(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490121), StringTable.amk(-438496796))));
-        Bordered(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490166), false));
-        Color(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490150), string.Empty));
-        Font(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490187), string.Empty));
-        Italic(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438498155), false));
-        Size(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490240), string.Empty));
-        Bold(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500329), false));
-        Caption(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490216), string.Empty));
-        Sort((SortOrder)mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490000), 0));
-        Reversed(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490035), false));
-        Note(mullFile.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490024), string.Empty));
-        mullFile.Clear();
-        mullFile = null;
+        Margin(XmlConvert.ToDecimal(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490121), StringTable.amk(-438496796))));
+        Bordered(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490166), false));
+        Color(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490150), string.Empty));
+        Font(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490187), string.Empty));
+        Italic(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438498155), false));
+        Size(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490240), string.Empty));
+        Bold(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438500329), false));
+        Caption(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490216), string.Empty));
+        Sort((SortOrder)settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490000), 0));
+        Reversed(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490035), false));
+        Note(settings.ReadValue(StringTable.amk(-438491371), StringTable.amk(-438490024), string.Empty));
+        settings.Clear();
+        settings = null;
     }
     private void InitRecords()
     {

@@ -19,18 +19,18 @@ internal sealed class RowEditorDialog : Form
     private SectionHeader headerLabel;
     private TextBox _name;
     private Label _nameLabel;
-    private TextBox _remarks;
-    private CheckBox _doubleConfirmedCheckBox;
-    private Label _rateLabel;
-    private Label _banknameLabel;
-    private DecimalBox _institutionCodeTextbox;
-    private Label _institutionCodeLabel;
-    private DecimalBox _exchangeRateTextbox;
-    private Label _bankName;
-    private Label _currencyCode;
-    private Label _currencyCodeLabel;
-    private DecimalBox _amount;
-    private RowEditor _connectedControlRow;
+    private TextBox _note;
+    private CheckBox _importCheckBox;
+    private Label _quantityLabel;
+    private Label _statusLabel;
+    private DecimalBox _priceTextbox;
+    private Label _priceLabel;
+    private DecimalBox _quantityTextbox;
+    private Label _status;
+    private Label _unitLabel;
+    private Label _taxLabel;
+    private DecimalBox _taxTextbox;
+    private RowEditor _editor;
 
     public RowEditorDialog()
     {
@@ -39,12 +39,12 @@ internal sealed class RowEditorDialog : Form
 
     public RowEditor GetEditor()
     {
-        return this._connectedControlRow;
+        return this._editor;
     }
 
     public void SetEditor(RowEditor value)
     {
-        this._connectedControlRow = value;
+        this._editor = value;
     }
 
     private void OkButtonClick(object sender, EventArgs e)
@@ -88,20 +88,20 @@ internal sealed class RowEditorDialog : Form
     {
         bool flag = false;
         this._name.Text = this.GetEditor().GetName();
-        this._exchangeRateTextbox.SetValue(this.GetEditor().GetQuantity());
+        this._quantityTextbox.SetValue(this.GetEditor().GetQuantity());
         // The unit shown next to the quantity comes from the product when its Verbose() is true,
         // otherwise from the configuration.
-        this._currencyCode.Text = this.GetEditor().GetProduct().Verbose() ? this.GetEditor().GetProduct().Prefix() : this.GetEditor().GetReporter().SessionData().Currency();
-        this._institutionCodeTextbox.SetValue(this.GetEditor().GetPrice());
-        this._bankName.Text = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? StringTable.amk(-438483776) : StringTable.amk(-438483725);
-        this._bankName.ForeColor = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? Color.OrangeRed : Color.Green;
-        this._doubleConfirmedCheckBox.Checked = this.GetEditor().GetImportMode() == ImportMode.ReadyToImport;
-        this._remarks.Text = this.GetEditor().GetNote();
-        this._amount.SetValue(this.GetEditor().GetTax());
+        this._unitLabel.Text = this.GetEditor().GetProduct().Verbose() ? this.GetEditor().GetProduct().Prefix() : this.GetEditor().GetReporter().SessionData().Currency();
+        this._priceTextbox.SetValue(this.GetEditor().GetPrice());
+        this._status.Text = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? StringTable.amk(-438483776) : StringTable.amk(-438483725);
+        this._status.ForeColor = this.GetEditor().GetStatus() == ItemStatus.aTransfer ? Color.OrangeRed : Color.Green;
+        this._importCheckBox.Checked = this.GetEditor().GetImportMode() == ImportMode.ReadyToImport;
+        this._note.Text = this.GetEditor().GetNote();
+        this._taxTextbox.SetValue(this.GetEditor().GetTax());
         // The tax box and its label are shown only when the product's Bold() is true; a hidden box
         // still supplies its value on save.
-        this._amount.Visible = this.GetEditor().GetProduct().Bold();
-        this._currencyCodeLabel.Visible = this._amount.Visible;
+        this._taxTextbox.Visible = this.GetEditor().GetProduct().Bold();
+        this._taxLabel.Visible = this._taxTextbox.Visible;
         this.UpdateEnabled();
         flag = true;
         return flag;
@@ -120,12 +120,12 @@ internal sealed class RowEditorDialog : Form
             return flag;
         }
         // Price must be strictly positive, while tax may be zero but not negative.
-        if (this._institutionCodeTextbox.GetValue() <= 0M)
+        if (this._priceTextbox.GetValue() <= 0M)
         {
             this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483616));
             return flag;
         }
-        if (this._amount.GetValue() < 0M)
+        if (this._taxTextbox.GetValue() < 0M)
         {
             this.GetEditor().GetReporter().ShowError(StringTable.amk(-438483653));
             return flag;
@@ -149,11 +149,11 @@ internal sealed class RowEditorDialog : Form
                     // passes.
                     if ((FieldType)this.GetEditor().GetRow()[StringTable.amk(-438478901)] != FieldType.Manual
                         && (FieldType)this.GetEditor().GetRow()[StringTable.amk(-438478901)] != FieldType.Calculated
-                        && (decimal)this.GetEditor().GetRow()[StringTable.amk(-438478943)] < this._institutionCodeTextbox.GetValue())
+                        && (decimal)this.GetEditor().GetRow()[StringTable.amk(-438478943)] < this._priceTextbox.GetValue())
                     {
                         string format = StringTable.amk(-438483340);
                         string limit = this.GetEditor().GetRow()[StringTable.amk(-438478943)].ToString();
-                        decimal price = this._institutionCodeTextbox.GetValue();
+                        decimal price = this._priceTextbox.GetValue();
                         this.GetEditor().GetReporter().ShowError(string.Format(format, limit, price.ToString()));
                         return flag;
                     }
@@ -161,12 +161,12 @@ internal sealed class RowEditorDialog : Form
             }
         }
         this.GetEditor().SetName(this._name.Text);
-        this.GetEditor().SetQuantity(this._exchangeRateTextbox.GetValue());
-        this.GetEditor().SetPrice(this._institutionCodeTextbox.GetValue());
+        this.GetEditor().SetQuantity(this._quantityTextbox.GetValue());
+        this.GetEditor().SetPrice(this._priceTextbox.GetValue());
         // Unchecking the box marks the row DoNotImport even though the other fields are still
         // saved.
-        this.GetEditor().SetImportMode(this._doubleConfirmedCheckBox.Checked ? ImportMode.ReadyToImport : ImportMode.DoNotImport);
-        this.GetEditor().SetTax(this._amount.GetValue());
+        this.GetEditor().SetImportMode(this._importCheckBox.Checked ? ImportMode.ReadyToImport : ImportMode.DoNotImport);
+        this.GetEditor().SetTax(this._taxTextbox.GetValue());
         flag = true;
         return flag;
     }
@@ -176,19 +176,17 @@ internal sealed class RowEditorDialog : Form
     /// </summary>
     private void UpdateEnabled()
     {
-        this._name.Enabled = this._doubleConfirmedCheckBox.Checked;
-        this._exchangeRateTextbox.Enabled = this._doubleConfirmedCheckBox.Checked;
-        this._institutionCodeTextbox.Enabled = this._doubleConfirmedCheckBox.Checked;
-        this._amount.Enabled = this._doubleConfirmedCheckBox.Checked;
+        this._name.Enabled = this._importCheckBox.Checked;
+        this._quantityTextbox.Enabled = this._importCheckBox.Checked;
+        this._priceTextbox.Enabled = this._importCheckBox.Checked;
+        this._taxTextbox.Enabled = this._importCheckBox.Checked;
     }
 
     private void FormKeyDown(object sender, KeyEventArgs e)
     {
-        KeyEventArgs args = e;
-
         // Key value 13 is Enter and 0x1b is Escape; KeyPreview lets the form see them before the
         // focused control.
-        if (args.KeyValue == 13)
+        if (e.KeyValue == 13)
         {
             this._dialogOkButton.PerformClick();
         }
@@ -198,7 +196,7 @@ internal sealed class RowEditorDialog : Form
         }
     }
 
-    private void DoubleConfirmedCheckedChanged(object sender, EventArgs e)
+    private void ImportCheckedChanged(object sender, EventArgs e)
     {
         if (!this._loading)
         {
@@ -222,20 +220,20 @@ internal sealed class RowEditorDialog : Form
         this._dialogOkButton = new ToolStripButton();
         this._dialogCancelButton = new ToolStripButton();
         this.panel1 = new Panel();
-        this._currencyCode = new Label();
-        this._bankName = new Label();
-        this._banknameLabel = new Label();
-        this._institutionCodeTextbox = new DecimalBox();
-        this._institutionCodeLabel = new Label();
-        this._exchangeRateTextbox = new DecimalBox();
-        this._rateLabel = new Label();
-        this._doubleConfirmedCheckBox = new CheckBox();
-        this._remarks = new TextBox();
+        this._unitLabel = new Label();
+        this._status = new Label();
+        this._statusLabel = new Label();
+        this._priceTextbox = new DecimalBox();
+        this._priceLabel = new Label();
+        this._quantityTextbox = new DecimalBox();
+        this._quantityLabel = new Label();
+        this._importCheckBox = new CheckBox();
+        this._note = new TextBox();
         this._nameLabel = new Label();
         this._name = new TextBox();
         this.headerLabel = new SectionHeader();
-        this._amount = new DecimalBox();
-        this._currencyCodeLabel = new Label();
+        this._taxTextbox = new DecimalBox();
+        this._taxLabel = new Label();
         this.toolStrip1.SuspendLayout();
         this.panel1.SuspendLayout();
         base.SuspendLayout();
@@ -257,17 +255,17 @@ internal sealed class RowEditorDialog : Form
         this._dialogCancelButton.Size = new Size(0x3e, 0x16);
         this._dialogCancelButton.Text = StringTable.amk(-438494314);
         this._dialogCancelButton.Click += new EventHandler(this.CancelButtonClick);
-        this.panel1.Controls.Add(this._currencyCodeLabel);
-        this.panel1.Controls.Add(this._amount);
-        this.panel1.Controls.Add(this._currencyCode);
-        this.panel1.Controls.Add(this._bankName);
-        this.panel1.Controls.Add(this._banknameLabel);
-        this.panel1.Controls.Add(this._institutionCodeTextbox);
-        this.panel1.Controls.Add(this._institutionCodeLabel);
-        this.panel1.Controls.Add(this._exchangeRateTextbox);
-        this.panel1.Controls.Add(this._rateLabel);
-        this.panel1.Controls.Add(this._doubleConfirmedCheckBox);
-        this.panel1.Controls.Add(this._remarks);
+        this.panel1.Controls.Add(this._taxLabel);
+        this.panel1.Controls.Add(this._taxTextbox);
+        this.panel1.Controls.Add(this._unitLabel);
+        this.panel1.Controls.Add(this._status);
+        this.panel1.Controls.Add(this._statusLabel);
+        this.panel1.Controls.Add(this._priceTextbox);
+        this.panel1.Controls.Add(this._priceLabel);
+        this.panel1.Controls.Add(this._quantityTextbox);
+        this.panel1.Controls.Add(this._quantityLabel);
+        this.panel1.Controls.Add(this._importCheckBox);
+        this.panel1.Controls.Add(this._note);
         this.panel1.Controls.Add(this._nameLabel);
         this.panel1.Controls.Add(this._name);
         this.panel1.Controls.Add(this.headerLabel);
@@ -276,81 +274,81 @@ internal sealed class RowEditorDialog : Form
         this.panel1.Name = StringTable.amk(-438496219);
         this.panel1.Size = new Size(430, 0xf5);
         this.panel1.TabIndex = 1;
-        this._currencyCode.AutoSize = true;
-        this._currencyCode.Location = new Point(0xb8, 0x34);
-        this._currencyCode.Name = StringTable.amk(-438483293);
-        this._currencyCode.Size = new Size(13, 13);
-        this._currencyCode.TabIndex = 15;
-        this._currencyCode.Text = StringTable.amk(-438496018);
-        this._bankName.AutoSize = true;
-        this._bankName.Font = new Font(StringTable.amk(-438496916), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0xee);
-        this._bankName.ForeColor = Color.Black;
-        this._bankName.Location = new Point(0x51, 0x4b);
-        this._bankName.Name = StringTable.amk(-438483265);
-        this._bankName.Size = new Size(15, 13);
-        this._bankName.TabIndex = 13;
-        this._bankName.Text = StringTable.amk(-438496018);
-        this._banknameLabel.AutoSize = true;
-        this._banknameLabel.Location = new Point(15, 0x4b);
-        this._banknameLabel.Name = StringTable.amk(-438486527);
-        this._banknameLabel.Size = new Size(64, 13);
-        this._banknameLabel.TabIndex = 11;
-        this._banknameLabel.Text = StringTable.amk(-438483306);
-        this._institutionCodeTextbox.SetAutoSelect(true);
-        this._institutionCodeTextbox.SetDecimalPlaces(4);
-        this._institutionCodeTextbox.SetDisplayFormat(StringTable.amk(-438497004));
-        this._institutionCodeTextbox.SetEditFormat(StringTable.amk(-438496996));
-        this._institutionCodeTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
-        this._institutionCodeTextbox.Location = new Point(0x13e, 0x31);
-        this._institutionCodeTextbox.SetMaxText(StringTable.amk(-438492630));
-        this._institutionCodeTextbox.SetMinText(StringTable.amk(-438483083));
-        this._institutionCodeTextbox.Name = StringTable.amk(-438483136);
-        this._institutionCodeTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
-        this._institutionCodeTextbox.Size = new Size(100, 20);
-        this._institutionCodeTextbox.TabIndex = 10;
-        this._institutionCodeTextbox.Text = StringTable.amk(-438483117);
-        this._institutionCodeTextbox.TextAlign = HorizontalAlignment.Right;
-        this._institutionCodeLabel.AutoSize = true;
-        this._institutionCodeLabel.Location = new Point(0x105, 0x34);
-        this._institutionCodeLabel.Name = StringTable.amk(-438483162);
-        this._institutionCodeLabel.Size = new Size(0x36, 13);
-        this._institutionCodeLabel.TabIndex = 9;
-        this._institutionCodeLabel.Text = StringTable.amk(-438500435);
-        this._exchangeRateTextbox.SetAutoSelect(true);
-        this._exchangeRateTextbox.SetDecimalPlaces(4);
-        this._exchangeRateTextbox.SetDisplayFormat(StringTable.amk(-438497004));
-        this._exchangeRateTextbox.SetEditFormat(StringTable.amk(-438496996));
-        this._exchangeRateTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
-        this._exchangeRateTextbox.Location = new Point(0x51, 0x31);
-        this._exchangeRateTextbox.SetMaxText(StringTable.amk(-438492630));
-        this._exchangeRateTextbox.SetMinText(StringTable.amk(-438483083));
-        this._exchangeRateTextbox.Name = StringTable.amk(-438483147);
-        this._exchangeRateTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
-        this._exchangeRateTextbox.Size = new Size(100, 20);
-        this._exchangeRateTextbox.TabIndex = 8;
-        this._exchangeRateTextbox.Text = StringTable.amk(-438483117);
-        this._exchangeRateTextbox.TextAlign = HorizontalAlignment.Right;
-        this._rateLabel.AutoSize = true;
-        this._rateLabel.Location = new Point(13, 0x34);
-        this._rateLabel.Name = StringTable.amk(-438498007);
-        this._rateLabel.Size = new Size(0x41, 13);
-        this._rateLabel.TabIndex = 7;
-        this._rateLabel.Text = StringTable.amk(-438500416);
-        this._doubleConfirmedCheckBox.AutoSize = true;
-        this._doubleConfirmedCheckBox.Location = new Point(12, 0xdb);
-        this._doubleConfirmedCheckBox.Name = StringTable.amk(-438483141);
-        this._doubleConfirmedCheckBox.Size = new Size(0x88, 0x11);
-        this._doubleConfirmedCheckBox.TabIndex = 6;
-        this._doubleConfirmedCheckBox.Text = StringTable.amk(-438483190);
-        this._doubleConfirmedCheckBox.UseVisualStyleBackColor = true;
-        this._doubleConfirmedCheckBox.CheckedChanged += new EventHandler(this.DoubleConfirmedCheckedChanged);
-        this._remarks.Location = new Point(12, 0x6f);
-        this._remarks.MaxLength = 50;
-        this._remarks.Multiline = true;
-        this._remarks.Name = StringTable.amk(-438483007);
-        this._remarks.ReadOnly = true;
-        this._remarks.Size = new Size(0x196, 0x61);
-        this._remarks.TabIndex = 5;
+        this._unitLabel.AutoSize = true;
+        this._unitLabel.Location = new Point(0xb8, 0x34);
+        this._unitLabel.Name = StringTable.amk(-438483293);
+        this._unitLabel.Size = new Size(13, 13);
+        this._unitLabel.TabIndex = 15;
+        this._unitLabel.Text = StringTable.amk(-438496018);
+        this._status.AutoSize = true;
+        this._status.Font = new Font(StringTable.amk(-438496916), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0xee);
+        this._status.ForeColor = Color.Black;
+        this._status.Location = new Point(0x51, 0x4b);
+        this._status.Name = StringTable.amk(-438483265);
+        this._status.Size = new Size(15, 13);
+        this._status.TabIndex = 13;
+        this._status.Text = StringTable.amk(-438496018);
+        this._statusLabel.AutoSize = true;
+        this._statusLabel.Location = new Point(15, 0x4b);
+        this._statusLabel.Name = StringTable.amk(-438486527);
+        this._statusLabel.Size = new Size(64, 13);
+        this._statusLabel.TabIndex = 11;
+        this._statusLabel.Text = StringTable.amk(-438483306);
+        this._priceTextbox.SetAutoSelect(true);
+        this._priceTextbox.SetDecimalPlaces(4);
+        this._priceTextbox.SetDisplayFormat(StringTable.amk(-438497004));
+        this._priceTextbox.SetEditFormat(StringTable.amk(-438496996));
+        this._priceTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
+        this._priceTextbox.Location = new Point(0x13e, 0x31);
+        this._priceTextbox.SetMaxText(StringTable.amk(-438492630));
+        this._priceTextbox.SetMinText(StringTable.amk(-438483083));
+        this._priceTextbox.Name = StringTable.amk(-438483136);
+        this._priceTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
+        this._priceTextbox.Size = new Size(100, 20);
+        this._priceTextbox.TabIndex = 10;
+        this._priceTextbox.Text = StringTable.amk(-438483117);
+        this._priceTextbox.TextAlign = HorizontalAlignment.Right;
+        this._priceLabel.AutoSize = true;
+        this._priceLabel.Location = new Point(0x105, 0x34);
+        this._priceLabel.Name = StringTable.amk(-438483162);
+        this._priceLabel.Size = new Size(0x36, 13);
+        this._priceLabel.TabIndex = 9;
+        this._priceLabel.Text = StringTable.amk(-438500435);
+        this._quantityTextbox.SetAutoSelect(true);
+        this._quantityTextbox.SetDecimalPlaces(4);
+        this._quantityTextbox.SetDisplayFormat(StringTable.amk(-438497004));
+        this._quantityTextbox.SetEditFormat(StringTable.amk(-438496996));
+        this._quantityTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
+        this._quantityTextbox.Location = new Point(0x51, 0x31);
+        this._quantityTextbox.SetMaxText(StringTable.amk(-438492630));
+        this._quantityTextbox.SetMinText(StringTable.amk(-438483083));
+        this._quantityTextbox.Name = StringTable.amk(-438483147);
+        this._quantityTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x40000 }));
+        this._quantityTextbox.Size = new Size(100, 20);
+        this._quantityTextbox.TabIndex = 8;
+        this._quantityTextbox.Text = StringTable.amk(-438483117);
+        this._quantityTextbox.TextAlign = HorizontalAlignment.Right;
+        this._quantityLabel.AutoSize = true;
+        this._quantityLabel.Location = new Point(13, 0x34);
+        this._quantityLabel.Name = StringTable.amk(-438498007);
+        this._quantityLabel.Size = new Size(0x41, 13);
+        this._quantityLabel.TabIndex = 7;
+        this._quantityLabel.Text = StringTable.amk(-438500416);
+        this._importCheckBox.AutoSize = true;
+        this._importCheckBox.Location = new Point(12, 0xdb);
+        this._importCheckBox.Name = StringTable.amk(-438483141);
+        this._importCheckBox.Size = new Size(0x88, 0x11);
+        this._importCheckBox.TabIndex = 6;
+        this._importCheckBox.Text = StringTable.amk(-438483190);
+        this._importCheckBox.UseVisualStyleBackColor = true;
+        this._importCheckBox.CheckedChanged += new EventHandler(this.ImportCheckedChanged);
+        this._note.Location = new Point(12, 0x6f);
+        this._note.MaxLength = 50;
+        this._note.Multiline = true;
+        this._note.Name = StringTable.amk(-438483007);
+        this._note.ReadOnly = true;
+        this._note.Size = new Size(0x196, 0x61);
+        this._note.TabIndex = 5;
         this._nameLabel.AutoSize = true;
         this._nameLabel.Location = new Point(0x2d, 30);
         this._nameLabel.Name = StringTable.amk(-438497929);
@@ -373,26 +371,26 @@ internal sealed class RowEditorDialog : Form
         this.headerLabel.TabStop = false;
         this.headerLabel.Text = StringTable.amk(-438483040);
         this.headerLabel.SetCollapsible(false);
-        this._amount.SetAutoSelect(true);
-        this._amount.SetDecimalPlaces(3);
-        this._amount.SetDisplayFormat(StringTable.amk(-438497004));
-        this._amount.SetEditFormat(StringTable.amk(-438496996));
-        this._amount.SetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
-        this._amount.Location = new Point(0x13e, 0x47);
-        this._amount.SetMaxText(StringTable.amk(-438492630));
-        this._amount.SetMinText(StringTable.amk(-438483083));
-        this._amount.Name = StringTable.amk(-438483021);
-        this._amount.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
-        this._amount.Size = new Size(100, 20);
-        this._amount.TabIndex = 0x10;
-        this._amount.Text = StringTable.amk(-438483059);
-        this._amount.TextAlign = HorizontalAlignment.Right;
-        this._currencyCodeLabel.AutoSize = true;
-        this._currencyCodeLabel.Location = new Point(0x107, 0x4a);
-        this._currencyCodeLabel.Name = StringTable.amk(-438483055);
-        this._currencyCodeLabel.Size = new Size(0x34, 13);
-        this._currencyCodeLabel.TabIndex = 0x11;
-        this._currencyCodeLabel.Text = StringTable.amk(-438500329);
+        this._taxTextbox.SetAutoSelect(true);
+        this._taxTextbox.SetDecimalPlaces(3);
+        this._taxTextbox.SetDisplayFormat(StringTable.amk(-438497004));
+        this._taxTextbox.SetEditFormat(StringTable.amk(-438496996));
+        this._taxTextbox.SetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
+        this._taxTextbox.Location = new Point(0x13e, 0x47);
+        this._taxTextbox.SetMaxText(StringTable.amk(-438492630));
+        this._taxTextbox.SetMinText(StringTable.amk(-438483083));
+        this._taxTextbox.Name = StringTable.amk(-438483021);
+        this._taxTextbox.SetResetValue(new decimal(new int[] { 0, 0, 0, 0x30000 }));
+        this._taxTextbox.Size = new Size(100, 20);
+        this._taxTextbox.TabIndex = 0x10;
+        this._taxTextbox.Text = StringTable.amk(-438483059);
+        this._taxTextbox.TextAlign = HorizontalAlignment.Right;
+        this._taxLabel.AutoSize = true;
+        this._taxLabel.Location = new Point(0x107, 0x4a);
+        this._taxLabel.Name = StringTable.amk(-438483055);
+        this._taxLabel.Size = new Size(0x34, 13);
+        this._taxLabel.TabIndex = 0x11;
+        this._taxLabel.Text = StringTable.amk(-438500329);
         base.AutoScaleDimensions = new SizeF(6f, 13f);
         base.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(430, 270);

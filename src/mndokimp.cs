@@ -883,13 +883,11 @@ internal sealed partial class XmlExporter
     /// </summary>
     private decimal CalculatePrice(decimal value, RoundingMode mode, decimal rate)
     {
-        decimal num = value;
-        
-        return DecimalMath.GrossPrice(num, mode, rate, RoundingMode.None, 4);
+        return DecimalMath.GrossPrice(value, mode, rate, RoundingMode.None, 4);
     }
 
     /// <summary>
-    /// Computes the price first and converts it with oa only afterwards, so the rounding is applied
+    /// Computes the price first and converts it with ConvertAmount only afterwards, so the rounding is applied
     /// to the amount before conversion.
     /// </summary>
     private decimal CalculatePrice(decimal value, RoundingMode mode, decimal rate, int depth, decimal ratio)
