@@ -247,7 +247,7 @@ public class ExportTests
         exporter.SetOptions(new RecordStore(config));
         exporter.SetMaxRowsPerFile(int.MaxValue);
         exporter.SetSavedFiles(new List<string>());
-        // mndokimp.cs:708: the XML version is a hidden string, so CreateDocument stops the export.
+        // mndokimp.cs:710: the XML version is a hidden string, so CreateDocument stops the export.
         Assert.Throws<ArgumentException>(() => exporter.Export());
         Assert.Empty(exporter.GetSavedFiles());
         Assert.Empty(Directory.GetFiles(config.TempFolder()));
