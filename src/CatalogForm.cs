@@ -253,14 +253,13 @@ internal sealed class CatalogForm : Form
 
     private void OnFormKeyDown(object sender, KeyEventArgs e)
     {
-        // 13 is Enter and 27 is Escape; KeyPreview is on, so the form sees them before the grid
-        // does.
-        if (e.KeyValue == 13)
+        // KeyPreview is on, so the form sees Enter and Escape before the grid does.
+        if (e.KeyCode == Keys.Enter)
         {
             selectButton.PerformClick();
         }
 
-        if (e.KeyValue == 27)
+        if (e.KeyCode == Keys.Escape)
         {
             cancelButton.PerformClick();
         }

@@ -98,11 +98,11 @@ internal sealed partial class DetailPickerForm : Form
     {
         // KeyPreview routes Enter and Esc to the form. A disabled Confirm ignores PerformClick, so
         // an empty list cannot be confirmed.
-        if (e.KeyValue == 13)                 // Enter
+        if (e.KeyCode == Keys.Enter)
         {
             btnConfirmar.PerformClick();
         }
-        if (e.KeyValue == 27)                   // Esc
+        if (e.KeyCode == Keys.Escape)
         {
             btnCancelar.PerformClick();
         }

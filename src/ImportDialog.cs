@@ -116,11 +116,11 @@ internal sealed class ImportDialog : Form
     {
         // KeyPreview sends these keys here before the grid. PerformClick does nothing while the
         // button is disabled, so Enter on an empty list never selects.
-        if (e.KeyValue == Convert.ToChar(Keys.Enter))
+        if (e.KeyCode == Keys.Enter)
         {
             tsbAceptarForm.PerformClick();
         }
-        if (e.KeyValue == Convert.ToChar(Keys.Escape))
+        if (e.KeyCode == Keys.Escape)
         {
             tsbCancelarForm.PerformClick();
         }            

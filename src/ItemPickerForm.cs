@@ -98,11 +98,11 @@ internal sealed partial class ItemPickerForm : Form
     {
         // KeyPreview lets the form see keys before the grid does. PerformClick does nothing on a
         // disabled button, so Enter on an empty list picks nothing.
-        if (e.KeyValue == 13)                 // Enter
+        if (e.KeyCode == Keys.Enter)
         {
             this.btnConfirmar.PerformClick();
         }
-        if (e.KeyValue == 27)                   // Esc
+        if (e.KeyCode == Keys.Escape)
         {
             this.btnCancelar.PerformClick();
         }

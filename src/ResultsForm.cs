@@ -322,9 +322,9 @@ sealed class ResultsForm : Form
 
         // Enter and Escape map to OK and Cancel; KeyPreview lets the form see these keys before
         // the focused control.
-        if (e.KeyValue == 13)
+        if (e.KeyCode == Keys.Enter)
             this.btnOk.PerformClick();
-        if (e.KeyValue != 27)
+        if (e.KeyCode != Keys.Escape)
             return;
         this.btnCancel.PerformClick();
     }

@@ -184,13 +184,12 @@ internal sealed class RowEditorDialog : Form
 
     private void FormKeyDown(object sender, KeyEventArgs e)
     {
-        // Key value 13 is Enter and 0x1b is Escape; KeyPreview lets the form see them before the
-        // focused control.
-        if (e.KeyValue == 13)
+        // KeyPreview lets the form see Enter and Escape before the focused control.
+        if (e.KeyCode == Keys.Enter)
         {
             this._dialogOkButton.PerformClick();
         }
-        if (e.KeyValue == 0x1b)
+        if (e.KeyCode == Keys.Escape)
         {
             this._dialogCancelButton.PerformClick();
         }

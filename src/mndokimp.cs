@@ -108,14 +108,14 @@ internal sealed class RecordPickerForm : Form
     }
 
     /// <summary>
-    /// KeyPreview is on, so the form sees Enter (13) and Escape (27) before the grid does.
+    /// KeyPreview is on, so the form sees Enter and Escape before the grid does.
     /// PerformClick goes through the buttons, so Enter does nothing while OK is disabled.
     /// </summary>
     private void RecordPickerForm_KeyDown(object sender, KeyEventArgs e)
     {
-        if(e.KeyValue == 13)
+        if(e.KeyCode == Keys.Enter)
             this.okButton.PerformClick();
-        if(e.KeyValue == 27)
+        if(e.KeyCode == Keys.Escape)
             this.cancelButton.PerformClick();
     }
 
