@@ -10,7 +10,7 @@ sealed class BatchRunner
     /// Shared settings object. It supplies the importer location and URL parts, the error reporter
     /// ShowError(), and the GeneratedFiles() list that receives every processed batch file.
     /// </summary>
-    private AppConfig obj_FormMain;                 //Обект с настройките на програмата
+    private AppConfig objSettings;                 //Обект с настройките на програмата
     private List<string> lst_XMLFiles;              //Списък за генерираните XML файлове за импорт
     private List<string> lstExecutedFiles;          //Списък за обработените файлове
     private MainForm frmWorkInfo;                   //Форма показваща информация за обработката
@@ -22,8 +22,8 @@ sealed class BatchRunner
     /// </summary>
     private bool bolOverwrite;                      //Режим на съхранение (-store) вместо импорт (-import)
 
-    public AppConfig Session() { return obj_FormMain; }
-    public void Session(AppConfig value) { obj_FormMain = value; }
+    public AppConfig Session() { return objSettings; }
+    public void Session(AppConfig value) { objSettings = value; }
     public List<string> InputFiles() { return lst_XMLFiles; }
     public void InputFiles(List<string> value) { lst_XMLFiles = value; }
     public List<string> OutputFiles() { return lstExecutedFiles; }

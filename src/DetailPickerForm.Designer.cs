@@ -136,8 +136,8 @@ partial class DetailPickerForm
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = k.txtDetailPickerForm;
-        this.Load += new System.EventHandler(this.frmMntCompPesMotDev_Load);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMntCompPesMotDev_KeyDown);
+        this.Load += new System.EventHandler(this.DetailPickerForm_Load);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DetailPickerForm_KeyDown);
         this.toolStrip.ResumeLayout(false);
         this.toolStrip.PerformLayout();
         this.pnlInfo.ResumeLayout(false);

@@ -24,7 +24,7 @@ internal sealed partial class DetailPickerForm : Form
         InitializeComponent();
     }
 
-    private void frmMntCompPesMotDev_Load(object sender, EventArgs e)
+    private void DetailPickerForm_Load(object sender, EventArgs e)
     {
         LoadData();
     }
@@ -94,7 +94,7 @@ internal sealed partial class DetailPickerForm : Form
         DialogResult = DialogResult.Cancel;
     }
 
-    private void frmMntCompPesMotDev_KeyDown(object sender, KeyEventArgs e)
+    private void DetailPickerForm_KeyDown(object sender, KeyEventArgs e)
     {
         // KeyPreview routes Enter and Esc to the form. A disabled Confirm ignores PerformClick, so
         // an empty list cannot be confirmed.

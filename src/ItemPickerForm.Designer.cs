@@ -96,8 +96,8 @@ partial class ItemPickerForm
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = k.txtItemPickerForm;
-        this.Load += new System.EventHandler(this.frmSerieTPesquisa_Load);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmKimovPesquisaAssoc_KeyDown);
+        this.Load += new System.EventHandler(this.ItemPickerForm_Load);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ItemPickerForm_KeyDown);
         this.toolStrip.ResumeLayout(false);
         this.toolStrip.PerformLayout();
         this.ResumeLayout(false);

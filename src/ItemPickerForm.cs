@@ -24,7 +24,7 @@ internal sealed partial class ItemPickerForm : Form
         InitializeComponent();
     }
 
-    private void frmSerieTPesquisa_Load(object sender, EventArgs e)
+    private void ItemPickerForm_Load(object sender, EventArgs e)
     {
         LoadData();
     }
@@ -94,7 +94,7 @@ internal sealed partial class ItemPickerForm : Form
         DialogResult = DialogResult.Cancel;
     }
 
-    private void frmKimovPesquisaAssoc_KeyDown(object sender, KeyEventArgs e)
+    private void ItemPickerForm_KeyDown(object sender, KeyEventArgs e)
     {
         // KeyPreview lets the form see keys before the grid does. PerformClick does nothing on a
         // disabled button, so Enter on an empty list picks nothing.

@@ -8,7 +8,7 @@ using System.IO;
 sealed class PluginHost
 {
     private mndokimp.IPluginBase PluginFile; //Обект от плъгин
-    private AppConfig frmMain;               //Обект с настройките на програмата
+    private AppConfig objSettings;               //Обект с настройките на програмата
     private string strSelectFile;            //Избран плъгин
 
     public PluginHost(AppConfig session, string pluginName)
@@ -17,8 +17,8 @@ sealed class PluginHost
         this.PluginName(pluginName);
     }
 
-    public AppConfig Session() { return frmMain; }
-    public void Session(AppConfig value) { frmMain = value; }
+    public AppConfig Session() { return objSettings; }
+    public void Session(AppConfig value) { objSettings = value; }
     public string PluginName() { return strSelectFile; }
     public void PluginName(string value) { strSelectFile = value; }
 

@@ -9,13 +9,13 @@ using System.Xml;
 /// </summary>
 sealed class PreviewRequest
 {
-    private AppConfig obj_FormMain;  //Обект с настройките на програмата
+    private AppConfig objSettings;  //Обект с настройките на програмата
     private string strXMLFile;       //Файл с резултата от изпълнението
     private bool blnViewResult;      //Флаг за успешно изпълнение
     private bool blnMode;            //Режим за проверка на текстов дебъг файл
 
-    public AppConfig Session() { return obj_FormMain; }
-    public void Session(AppConfig value) { obj_FormMain = value; }
+    public AppConfig Session() { return objSettings; }
+    public void Session(AppConfig value) { objSettings = value; }
     public string FilePath() { return strXMLFile; }
     public void FilePath(string value) { strXMLFile = value; }
     public bool IsValid() { return blnViewResult; }

@@ -18,9 +18,9 @@ static class Program
 
         // One settings object is created here and passed to MainForm, which shares it with the
         // rest of the program.
-        AppConfig frmMain = new AppConfig();
-        frmMain.SetStartOption("-u", false);
+        AppConfig config = new AppConfig();
+        config.SetStartOption("-u", false);
 
-        Application.Run(new MainForm(frmMain));
+        Application.Run(new MainForm(config));
     }
 }

@@ -12,14 +12,14 @@ sealed class XmlExporter2
     private XmlDocument objXMLDoc;          //Обект Xml
     private XmlNode objXMLNode_UserData;    //Обект Xml Node
     private XmlNode objXMLNode_Collect;     //Обект Xml Node
-    private AppConfig obj_FormMain;           //Обект с настройките на програмата
+    private AppConfig objSettings;           //Обект с настройките на програмата
     private DataTable clsFileDataTable;       //Клас таблица от Excel файл
     private int intSplitCount;                //Брой редове в един XML файл
     private RecordStore clsSchema;            //Настройки за съставяне на XML
     private List<string> lstGeneratedCollectFiles; //Списък за генерираните файлове
 
-    public AppConfig Session() { return obj_FormMain; }
-    public void Session(AppConfig value) { obj_FormMain = value; }
+    public AppConfig Session() { return objSettings; }
+    public void Session(AppConfig value) { objSettings = value; }
     public DataTable Table() { return clsFileDataTable; }
     public void Table(DataTable value) { clsFileDataTable = value; }
     public int RowsPerFile() { return intSplitCount; }
