@@ -42,27 +42,27 @@ partial class DetailPickerForm
             this.btnConfirmar,
             this.btnCancelar});
         this.toolStrip.Location = new System.Drawing.Point(0, 0);
-        this.toolStrip.Name = k.nmToolStrip;
+        this.toolStrip.Name = PickerConstants.nmToolStrip;
         this.toolStrip.Size = new System.Drawing.Size(602, 25);
         this.toolStrip.TabIndex = 1;
-        this.toolStrip.Text = k.nmToolStrip;
+        this.toolStrip.Text = PickerConstants.nmToolStrip;
         // 
         // btnConfirmar
         // 
-        this.btnConfirmar.Image = ((System.Drawing.Image)(resources.GetObject(k.resBtnConfirmarImage)));
+        this.btnConfirmar.Image = ((System.Drawing.Image)(resources.GetObject(PickerConstants.resBtnConfirmarImage)));
         this.btnConfirmar.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.btnConfirmar.Name = k.nmBtnConfirmar;
+        this.btnConfirmar.Name = PickerConstants.nmBtnConfirmar;
         this.btnConfirmar.Size = new System.Drawing.Size(43, 22);
-        this.btnConfirmar.Text = k.txtConfirmar;
+        this.btnConfirmar.Text = PickerConstants.txtConfirmar;
         this.btnConfirmar.Click += new System.EventHandler(this.PropbtConfirmarClick);
         // 
         // btnCancelar
         // 
-        this.btnCancelar.Image = ((System.Drawing.Image)(resources.GetObject(k.resBtnCancelarImage)));
+        this.btnCancelar.Image = ((System.Drawing.Image)(resources.GetObject(PickerConstants.resBtnCancelarImage)));
         this.btnCancelar.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.btnCancelar.Name = k.nmBtnCancelar;
+        this.btnCancelar.Name = PickerConstants.nmBtnCancelar;
         this.btnCancelar.Size = new System.Drawing.Size(51, 22);
-        this.btnCancelar.Text = k.txtCancelar;
+        this.btnCancelar.Text = PickerConstants.txtCancelar;
         this.btnCancelar.Click += new System.EventHandler(this.PropbtCancelarClick);
         // 
         // lcdgMain
@@ -79,8 +79,8 @@ partial class DetailPickerForm
         this.lcdgMain.FullText = false;
         this.lcdgMain.InterlockingSignal = null;
         this.lcdgMain.Location = new System.Drawing.Point(0, 25);
-        this.lcdgMain.Name = k.nmLcdgTexto;
-        this.lcdgMain.PrimaryGUIDKeyName = k.idrecor;
+        this.lcdgMain.Name = PickerConstants.nmLcdgTexto;
+        this.lcdgMain.PrimaryGUIDKeyName = PickerConstants.idrecor;
         this.lcdgMain.SelectionGridColor = System.Drawing.Color.FromArgb(0, 32, 96);
         this.lcdgMain.Size = new System.Drawing.Size(602, 336);
         this.lcdgMain.TabIndex = 2;
@@ -97,23 +97,23 @@ partial class DetailPickerForm
         this.pnlInfo.Controls.Add(this.picInfo);
         this.pnlInfo.Dock = System.Windows.Forms.DockStyle.Bottom;
         this.pnlInfo.Location = new System.Drawing.Point(0, 361);
-        this.pnlInfo.Name = k.nmPnlInfo;
+        this.pnlInfo.Name = PickerConstants.nmPnlInfo;
         this.pnlInfo.Size = new System.Drawing.Size(602, 40);
         this.pnlInfo.TabIndex = 3;
         // 
         // lblTipoDoc
         // 
         this.lblTipoDoc.Location = new System.Drawing.Point(25, 6);
-        this.lblTipoDoc.Name = k.nmLblTipoDoc;
+        this.lblTipoDoc.Name = PickerConstants.nmLblTipoDoc;
         this.lblTipoDoc.Size = new System.Drawing.Size(574, 30);
         this.lblTipoDoc.TabIndex = 1;
-        this.lblTipoDoc.Text = k.txtLblTipoDoc;
+        this.lblTipoDoc.Text = PickerConstants.txtLblTipoDoc;
         // 
         // picInfo
         // 
-        this.picInfo.Image = ((System.Drawing.Image)(resources.GetObject(k.resPicInfoImage)));
+        this.picInfo.Image = ((System.Drawing.Image)(resources.GetObject(PickerConstants.resPicInfoImage)));
         this.picInfo.Location = new System.Drawing.Point(4, 4);
-        this.picInfo.Name = k.nmPicInfo;
+        this.picInfo.Name = PickerConstants.nmPicInfo;
         this.picInfo.Size = new System.Drawing.Size(16, 16);
         this.picInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
         this.picInfo.TabIndex = 0;
@@ -128,14 +128,14 @@ partial class DetailPickerForm
         this.Controls.Add(this.pnlInfo);
         this.Controls.Add(this.toolStrip);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(k.resIcon)));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(PickerConstants.resIcon)));
         this.KeyPreview = true;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = k.nmDetailPickerForm;
+        this.Name = PickerConstants.nmDetailPickerForm;
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = k.txtDetailPickerForm;
+        this.Text = PickerConstants.txtDetailPickerForm;
         this.Load += new System.EventHandler(this.DetailPickerForm_Load);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DetailPickerForm_KeyDown);
         this.toolStrip.ResumeLayout(false);

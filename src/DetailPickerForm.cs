@@ -32,10 +32,10 @@ internal sealed partial class DetailPickerForm : Form
     private void LoadData()
     {
         // Names the kind in the footer panel. A kind with no label shows an empty name.
-        lblTipoDoc.Text = string.Format(k.strTipDocto1, ItemSearch.KindLabel(this.Model.Kind));
-        lcdgMain.InterlockingSignal = k.MG;
-        lcdgMain.AddColumn(k.wtexto, k.wtexto, true, 150);
-        lcdgMain.AddColumn(k.wtitulo, k.dsnome, true, 300);
+        lblTipoDoc.Text = string.Format(PickerConstants.strTipDocto1, ItemSearch.KindLabel(this.Model.Kind));
+        lcdgMain.InterlockingSignal = PickerConstants.MG;
+        lcdgMain.AddColumn(PickerConstants.wtexto, PickerConstants.wtexto, true, 150);
+        lcdgMain.AddColumn(PickerConstants.wtitulo, PickerConstants.dsnome, true, 300);
         // Column 1 is the title column and it fills the remaining width.
         lcdgMain.dgwMain.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         this.lcdgMain.dgwMain.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.GlobalPropdgwPrincipalCellDoubleClick);

@@ -34,27 +34,27 @@ partial class ItemPickerForm
             this.btnConfirmar,
             this.btnCancelar});
         this.toolStrip.Location = new System.Drawing.Point(0, 0);
-        this.toolStrip.Name = k.nmToolStrip;
+        this.toolStrip.Name = PickerConstants.nmToolStrip;
         this.toolStrip.Size = new System.Drawing.Size(453, 25);
         this.toolStrip.TabIndex = 0;
-        this.toolStrip.Text = k.nmToolStrip;
+        this.toolStrip.Text = PickerConstants.nmToolStrip;
         // 
         // btnConfirmar
         // 
-        this.btnConfirmar.Image = ((System.Drawing.Image)(resources.GetObject(k.resBtnConfirmarImage)));
+        this.btnConfirmar.Image = ((System.Drawing.Image)(resources.GetObject(PickerConstants.resBtnConfirmarImage)));
         this.btnConfirmar.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.btnConfirmar.Name = k.nmBtnConfirmar;
+        this.btnConfirmar.Name = PickerConstants.nmBtnConfirmar;
         this.btnConfirmar.Size = new System.Drawing.Size(43, 22);
-        this.btnConfirmar.Text = k.txtConfirmar;
+        this.btnConfirmar.Text = PickerConstants.txtConfirmar;
         this.btnConfirmar.Click += new System.EventHandler(this.PropbtConfirmarClick);
         // 
         // btnCancelar
         // 
-        this.btnCancelar.Image = ((System.Drawing.Image)(resources.GetObject(k.resBtnCancelarImage)));
+        this.btnCancelar.Image = ((System.Drawing.Image)(resources.GetObject(PickerConstants.resBtnCancelarImage)));
         this.btnCancelar.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.btnCancelar.Name = k.nmBtnCancelar;
+        this.btnCancelar.Name = PickerConstants.nmBtnCancelar;
         this.btnCancelar.Size = new System.Drawing.Size(51, 22);
-        this.btnCancelar.Text = k.txtCancelar;
+        this.btnCancelar.Text = PickerConstants.txtCancelar;
         this.btnCancelar.Click += new System.EventHandler(this.PropbtCancelarClick);
         // 
         // lcdgMain
@@ -71,8 +71,8 @@ partial class ItemPickerForm
         this.lcdgMain.FullText = false;
         this.lcdgMain.InterlockingSignal = null;
         this.lcdgMain.Location = new System.Drawing.Point(0, 25);
-        this.lcdgMain.Name = k.nmLcdgMain;
-        this.lcdgMain.PrimaryGUIDKeyName = k.idrecor;
+        this.lcdgMain.Name = PickerConstants.nmLcdgMain;
+        this.lcdgMain.PrimaryGUIDKeyName = PickerConstants.idrecor;
         this.lcdgMain.SelectionGridColor = System.Drawing.Color.FromArgb(0, 32, 96);
         this.lcdgMain.Size = new System.Drawing.Size(453, 281);
         this.lcdgMain.TabIndex = 1;
@@ -89,13 +89,13 @@ partial class ItemPickerForm
         this.ClientSize = new System.Drawing.Size(453, 306);
         this.Controls.Add(this.lcdgMain);
         this.Controls.Add(this.toolStrip);
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(k.resIcon)));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(PickerConstants.resIcon)));
         this.KeyPreview = true;
         this.MinimizeBox = false;
-        this.Name = k.nmItemPickerForm;
+        this.Name = PickerConstants.nmItemPickerForm;
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = k.txtItemPickerForm;
+        this.Text = PickerConstants.txtItemPickerForm;
         this.Load += new System.EventHandler(this.ItemPickerForm_Load);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ItemPickerForm_KeyDown);
         this.toolStrip.ResumeLayout(false);

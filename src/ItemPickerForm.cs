@@ -30,9 +30,9 @@ internal sealed partial class ItemPickerForm : Form
     }
     private void LoadData()
     {
-        lcdgMain.InterlockingSignal = k.MG;
-        lcdgMain.AddColumn(k.idassoc, k.idRecor, true, 100);
-        lcdgMain.AddColumn(k.nome, k.capNome, true, 300);
+        lcdgMain.InterlockingSignal = PickerConstants.MG;
+        lcdgMain.AddColumn(PickerConstants.idassoc, PickerConstants.idRecor, true, 100);
+        lcdgMain.AddColumn(PickerConstants.nome, PickerConstants.capNome, true, 300);
         // Index 1 is the second column added above, the name column, and it takes the remaining
         // width.
         lcdgMain.dgwMain.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;

@@ -62,10 +62,10 @@ using macchinaio;
             string strNomeArq = string.Empty;
             // These defaults are the column names for Note and Remark. The code kinds override
             // them below.
-            string strCampoCodigo = k.wtexto;
-            string strCampoTitulo = k.wtitulo;
+            string strCampoCodigo = PickerConstants.wtexto;
+            string strCampoTitulo = PickerConstants.wtitulo;
             string strCampoConteudo = string.Empty;
-            string strCampoFiltro = k.wtipo;
+            string strCampoFiltro = PickerConstants.wtipo;
             // Note and Remark have no case in FiltroTipo, so their filter is empty and every
             // record passes the group test.
             string strFiltro = FiltroTipo(this.Kind);
@@ -76,13 +76,13 @@ using macchinaio;
             switch (this.Kind)
             {
                 case ItemKind.Note:
-                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela0;
-                    strCampoConteudo = k.wconteudoTexto;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + PickerConstants.arqTabela0;
+                    strCampoConteudo = PickerConstants.wconteudoTexto;
                     bolVerificaStatus = true;
                     break;
                 case ItemKind.Remark:
-                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela1;
-                    strCampoConteudo = k.wconteudoTexto;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + PickerConstants.arqTabela1;
+                    strCampoConteudo = PickerConstants.wconteudoTexto;
                     bolVerificaStatus = true;
                     break;
                 case ItemKind.CodeA:
@@ -93,29 +93,29 @@ using macchinaio;
                 case ItemKind.CodeF:
                     // The code kinds read a file under the UserDataFolder() prefix. The group kinds read a
                     // file under CommonDataFolder(), as Note and Remark do.
-                    strNomeArq = this.Context.SessionData().UserDataFolder() + k.arqTabela2;
-                    strCampoConteudo = k.wconteudoCodigo;
-                    strCampoCodigo = k.wcodigo;
-                    strCampoTitulo = k.wdescricao;
-                    strCampoFiltro = k.wgrupo;
+                    strNomeArq = this.Context.SessionData().UserDataFolder() + PickerConstants.arqTabela2;
+                    strCampoConteudo = PickerConstants.wconteudoCodigo;
+                    strCampoCodigo = PickerConstants.wcodigo;
+                    strCampoTitulo = PickerConstants.wdescricao;
+                    strCampoFiltro = PickerConstants.wgrupo;
                     break;
                 case ItemKind.GroupA:
                 case ItemKind.GroupB:
                 case ItemKind.GroupC:
                 case ItemKind.GroupD:
                 case ItemKind.GroupE:
-                    strNomeArq = this.Context.SessionData().CommonDataFolder() + k.arqTabela3;
-                    strCampoConteudo = k.wconteudoCodigo;
-                    strCampoCodigo = k.wcodigo;
-                    strCampoTitulo = k.wdescricao;
-                    strCampoFiltro = k.wgrupo;
+                    strNomeArq = this.Context.SessionData().CommonDataFolder() + PickerConstants.arqTabela3;
+                    strCampoConteudo = PickerConstants.wconteudoCodigo;
+                    strCampoCodigo = PickerConstants.wcodigo;
+                    strCampoTitulo = PickerConstants.wdescricao;
+                    strCampoFiltro = PickerConstants.wgrupo;
                     break;
             }
 
             BFTableClass varTab = new BFTableClass();
             if (varTab.Open(strNomeArq) != 0)
             {
-                this.Context.ShowError(string.Format(k.Aviso0012, strNomeArq));
+                this.Context.ShowError(string.Format(PickerConstants.Aviso0012, strNomeArq));
                 varTab = null;
                 return bolProcesso;
             }
@@ -134,16 +134,16 @@ using macchinaio;
                         // The status test applies only to Note and Remark. A record passes when
                         // its status is blank or equals flagSim.
                         if (bolVerificaStatus == false
-                            || FieldReader.ReadString(varTab, k.wstatus) == string.Empty
-                            || FieldReader.ReadString(varTab, k.wstatus) == k.flagSim)
+                            || FieldReader.ReadString(varTab, PickerConstants.wstatus) == string.Empty
+                            || FieldReader.ReadString(varTab, PickerConstants.wstatus) == PickerConstants.flagSim)
                         {
                             DataRow varLinha = this.Table.NewRow();
-                            varLinha[k.idrecor] = Guid.NewGuid();
+                            varLinha[PickerConstants.idrecor] = Guid.NewGuid();
                             // Whatever the source column names, every row is stored under the same
                             // four columns, so the grid and the validator read one layout.
-                            varLinha[k.wtexto] = FieldReader.ReadString(varTab, strCampoCodigo);
-                            varLinha[k.wtitulo] = FieldReader.ReadString(varTab, strCampoTitulo);
-                            varLinha[k.wconteudo] = FieldReader.ReadString(varTab, strCampoConteudo);
+                            varLinha[PickerConstants.wtexto] = FieldReader.ReadString(varTab, strCampoCodigo);
+                            varLinha[PickerConstants.wtitulo] = FieldReader.ReadString(varTab, strCampoTitulo);
+                            varLinha[PickerConstants.wconteudo] = FieldReader.ReadString(varTab, strCampoConteudo);
                             this.Table.Rows.Add(varLinha);
                         }
                     }
@@ -165,35 +165,35 @@ using macchinaio;
             switch (tipo)
             {
                 case ItemKind.Note:
-                    strRotulo = k.rotuloTipo00;
+                    strRotulo = PickerConstants.rotuloTipo00;
                     break;
                 case ItemKind.Remark:
-                    strRotulo = k.rotuloTipo01;
+                    strRotulo = PickerConstants.rotuloTipo01;
                     break;
                 case ItemKind.CodeE:
-                    strRotulo = k.rotuloTipo11;
+                    strRotulo = PickerConstants.rotuloTipo11;
                     break;
                 case ItemKind.CodeB:
-                    strRotulo = k.rotuloTipo08;
+                    strRotulo = PickerConstants.rotuloTipo08;
                     break;
                 case ItemKind.CodeA:
-                    strRotulo = k.rotuloTipo07;
+                    strRotulo = PickerConstants.rotuloTipo07;
                     break;
                 case ItemKind.CodeD:
-                    strRotulo = k.rotuloTipo10;
+                    strRotulo = PickerConstants.rotuloTipo10;
                     break;
                 case ItemKind.CodeC:
-                    strRotulo = k.rotuloTipo09;
+                    strRotulo = PickerConstants.rotuloTipo09;
                     break;
                 case ItemKind.CodeF:
-                    strRotulo = k.rotuloTipo12;
+                    strRotulo = PickerConstants.rotuloTipo12;
                     break;
                 case ItemKind.GroupA:
                 case ItemKind.GroupB:
                 case ItemKind.GroupC:
                 case ItemKind.GroupD:
                 case ItemKind.GroupE:
-                    strRotulo = k.rotuloGrupo;
+                    strRotulo = PickerConstants.rotuloGrupo;
                     break;
             }
             return strRotulo;
@@ -209,40 +209,40 @@ using macchinaio;
             switch (tipo)
             {
                 case ItemKind.CodeE:
-                    strFiltro = k.codGrupo02;
+                    strFiltro = PickerConstants.codGrupo02;
                     break;
                 case ItemKind.CodeB:
                     // CodeB is filtered by flagSim instead of a group code.
-                    strFiltro = k.flagSim;
+                    strFiltro = PickerConstants.flagSim;
                     break;
                 case ItemKind.CodeA:
-                    strFiltro = k.codGrupo07;
+                    strFiltro = PickerConstants.codGrupo07;
                     break;
                 case ItemKind.CodeD:
-                    strFiltro = k.codGrupo10;
+                    strFiltro = PickerConstants.codGrupo10;
                     break;
                 case ItemKind.CodeC:
-                    strFiltro = k.codGrupo09;
+                    strFiltro = PickerConstants.codGrupo09;
                     break;
                 case ItemKind.CodeF:
-                    strFiltro = k.codGrupo12;
+                    strFiltro = PickerConstants.codGrupo12;
                     break;
                 case ItemKind.GroupD:
-                    strFiltro = k.codGrupo05;
+                    strFiltro = PickerConstants.codGrupo05;
                     break;
                 case ItemKind.GroupC:
-                    strFiltro = k.codGrupo04;
+                    strFiltro = PickerConstants.codGrupo04;
                     break;
                 // GroupA uses the same group code as CodeE, but it reads a different file, so the
                 // two do not overlap.
                 case ItemKind.GroupA:
-                    strFiltro = k.codGrupo02;
+                    strFiltro = PickerConstants.codGrupo02;
                     break;
                 case ItemKind.GroupB:
-                    strFiltro = k.codGrupo03;
+                    strFiltro = PickerConstants.codGrupo03;
                     break;
                 case ItemKind.GroupE:
-                    strFiltro = k.codGrupo06;
+                    strFiltro = PickerConstants.codGrupo06;
                     break;
             }
             return strFiltro;
@@ -254,9 +254,9 @@ using macchinaio;
         private void LimparDT()
         {
         this.Table = new DataTable();
-        this.Table.Columns.Add(k.idrecor, typeof(Guid));
-        this.Table.Columns.Add(k.wtexto, typeof(string));
-        this.Table.Columns.Add(k.wtitulo, typeof(string));
-        this.Table.Columns.Add(k.wconteudo, typeof(string));
+        this.Table.Columns.Add(PickerConstants.idrecor, typeof(Guid));
+        this.Table.Columns.Add(PickerConstants.wtexto, typeof(string));
+        this.Table.Columns.Add(PickerConstants.wtitulo, typeof(string));
+        this.Table.Columns.Add(PickerConstants.wconteudo, typeof(string));
         }
     }

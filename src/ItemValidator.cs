@@ -36,7 +36,7 @@ using macchinaio;
         // goes through the content check.
         if (ExisteCodigo() == false)
             {
-            this.Context.ShowError(string.Format(k.Aviso0017, this.Item.Footer()));
+            this.Context.ShowError(string.Format(PickerConstants.Aviso0017, this.Item.Footer()));
             if (SelecionarItem() == false)
                 {
                 return bolProcesso;
@@ -45,7 +45,7 @@ using macchinaio;
 
         if (PossuiConteudo() == false)
             {
-            this.Context.ShowError(string.Format(k.AvisoConteudoVazio, this.Item.Footer(), ItemSearch.KindLabel(this.Item.Priority())));
+            this.Context.ShowError(string.Format(PickerConstants.AvisoConteudoVazio, this.Item.Footer(), ItemSearch.KindLabel(this.Item.Priority())));
             return bolProcesso;
             }
 
@@ -64,12 +64,12 @@ using macchinaio;
         ItemSearch varPesquisa = new ItemSearch(this.Context, this.Item.Priority());
         if (varPesquisa.ShowDetailPicker())
             {
-            this.Item.Footer(varPesquisa.Row[k.wtexto].ToString());
+            this.Item.Footer(varPesquisa.Row[PickerConstants.wtexto].ToString());
             bolProcesso = true;
             }
         else
             {
-            this.Context.ShowError(k.AvisoSelecaoCancelada);
+            this.Context.ShowError(PickerConstants.AvisoSelecaoCancelada);
             }
         return bolProcesso;
         }
@@ -86,7 +86,7 @@ using macchinaio;
             return bolProcesso;
             }
 
-        if (varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer())).Length > 0)
+        if (varPesquisa.Table.Select(string.Format(PickerConstants.FiltroTexto, this.Item.Footer())).Length > 0)
             {
             bolProcesso = true;
             }
@@ -102,10 +102,10 @@ using macchinaio;
             return bolProcesso;
             }
 
-        DataRow[] varLinhas = varPesquisa.Table.Select(string.Format(k.FiltroTexto, this.Item.Footer()));
+        DataRow[] varLinhas = varPesquisa.Table.Select(string.Format(PickerConstants.FiltroTexto, this.Item.Footer()));
         // Only the first matching row counts. An empty content field fails the same way as a
         // missing code.
-        if (varLinhas.Length > 0 && string.IsNullOrEmpty(varLinhas[0][k.wconteudo].ToString()) == false)
+        if (varLinhas.Length > 0 && string.IsNullOrEmpty(varLinhas[0][PickerConstants.wconteudo].ToString()) == false)
             {
             bolProcesso = true;
             }
@@ -128,16 +128,16 @@ using macchinaio;
             return bolProcesso;
             }
 
-        DataRow[] varLinhas = varImportador.GetTable().Select(string.Format(k.FiltroPrefixo, this.Item.Prefix()));
+        DataRow[] varLinhas = varImportador.GetTable().Select(string.Format(PickerConstants.FiltroPrefixo, this.Item.Prefix()));
         if (varLinhas.Length == 0)
             {
-            this.Context.ShowError(string.Format(k.AvisoPrefixoInexistente, this.Item.Prefix()));
+            this.Context.ShowError(string.Format(PickerConstants.AvisoPrefixoInexistente, this.Item.Prefix()));
             return bolProcesso;
             }
 
         // The first row with this prefix supplies the level. The cast needs the column to hold an
         // int.
-        this.Item.Depth((int)varLinhas[0][k.wnivel]);
+        this.Item.Depth((int)varLinhas[0][PickerConstants.wnivel]);
         bolProcesso = true;
         return bolProcesso;
         }

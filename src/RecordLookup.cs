@@ -69,7 +69,7 @@ using macchinaio;
         // are added.
         if (varTab.Open(strNomeArq) != 0)
             {
-            this.Context.ShowError(string.Format(k.Aviso0012, strNomeArq));
+            this.Context.ShowError(string.Format(PickerConstants.Aviso0012, strNomeArq));
             varTab = null;
             return bolProcesso;
             }
@@ -84,10 +84,10 @@ using macchinaio;
                 DataRow varLinha = this.Table.NewRow();
                 // Each row gets a fresh Guid as the grid key (PrimaryGUIDKeyName), since the DBF
                 // record has none. Rows are appended to whatever Table already holds.
-                varLinha[k.idrecor] = Guid.NewGuid();
-                varLinha[k.nome] = FieldReader.ReadString(varTab, k.dsnome);
-                varLinha[k.idassoc] = FieldReader.ReadInt(varTab, k.idRecor);
-                varLinha[k.kodeti] = FieldReader.ReadString(varTab, k.kodeti);
+                varLinha[PickerConstants.idrecor] = Guid.NewGuid();
+                varLinha[PickerConstants.nome] = FieldReader.ReadString(varTab, PickerConstants.dsnome);
+                varLinha[PickerConstants.idassoc] = FieldReader.ReadInt(varTab, PickerConstants.idRecor);
+                varLinha[PickerConstants.kodeti] = FieldReader.ReadString(varTab, PickerConstants.kodeti);
                 this.Table.Rows.Add(varLinha);
                 } while (varTab.Next() != 1);
             }
@@ -104,9 +104,9 @@ using macchinaio;
         private void LimparDT()
         {
         this.Table = new DataTable();
-        this.Table.Columns.Add(k.idrecor, typeof(Guid));
-        this.Table.Columns.Add(k.nome, typeof(string));
-        this.Table.Columns.Add(k.idassoc, typeof(int));
-        this.Table.Columns.Add(k.kodeti, typeof(string));
+        this.Table.Columns.Add(PickerConstants.idrecor, typeof(Guid));
+        this.Table.Columns.Add(PickerConstants.nome, typeof(string));
+        this.Table.Columns.Add(PickerConstants.idassoc, typeof(int));
+        this.Table.Columns.Add(PickerConstants.kodeti, typeof(string));
         }
     }

@@ -929,7 +929,7 @@ internal sealed partial class SettingsDialog : System.Windows.Forms.Form
         ItemSearch suche = new ItemSearch(GetSettings().Log(), (ItemKind)this.cmb_blatt.SelectedIndex);
         if (suche.ShowDetailPicker())
         {
-            this.txt_Footer.SetText(suche.Row[k.wtexto].ToString());
+            this.txt_Footer.SetText(suche.Row[PickerConstants.wtexto].ToString());
         }
         this.Cursor = Cursors.Default;
     }

@@ -5,7 +5,7 @@ namespace macchinaio
     /// group codes, filters, messages and designer names. Where another file names the same
     /// column through the string table, the member takes that value, so both names are one.
     /// </summary>
-    internal static class k
+    internal static class PickerConstants
     {
         // Columns of the picker tables.
         public static readonly string idrecor = "IDRECOR";
