@@ -6,8 +6,8 @@ using System.Text;
 /// <summary>
 /// Reads and builds INI-style text: [section] lines followed by key=value lines. It is made from a
 /// file (fromFile true) or from text; values are written with WriteValue(section, key, value, save)
-/// and read with ReadValue(section, key, default). Line breaks and backslashes in values are escaped, so a
-/// value may hold several lines.
+/// and read with ReadValue(section, key, default). Line breaks and backslashes in values are
+/// escaped, so a value may hold several lines.
 /// </summary>
 internal sealed class ConfigBuilder
 {
